@@ -38,7 +38,7 @@ namespace FootBallnN
             Debug.LogWarning("SetupClient begin ");
             myClientn = new NetworkClient();
             CountSends = 0;
-            myClientn.Connect("192.168.0.100", 4444);
+            myClientn.Connect(System.Environment.GetEnvironmentVariable("FOOTBALL_TIME_SERVER") ?? "192.168.0.100", int.Parse(System.Environment.GetEnvironmentVariable("FOOTBALL_TIME_SERVER_PORT") ?? "4444"));
             // Message type 32 is UNET's built-in connect message; 48 is the custom message id used
             // both to send and to receive.
             myClientn.RegisterHandler((short)32, ClientIsConnected);
