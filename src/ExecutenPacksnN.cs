@@ -173,7 +173,7 @@ namespace FootBallnN
 			_updateMessage.AddRange(BitConverter.GetBytes(-5));
 		}
 		
-		public void SendInLobbynN(int taskn,List<byte> _updateMessage,string messagen)
+		public void SendInLobbynN(int taskn,List<byte> _updateMessage,string messagen = null)
 		{
 
 			TimeMyInGamenN= systemTimen.GetFloatSystemTimenN();

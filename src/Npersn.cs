@@ -211,10 +211,10 @@ namespace FootBallnN
             if (n == 0)
                 jingotovn.SetActive(true);
         }
-        public void SetCamenraAnglenNextn(bool activen)
+        public void SetCamenraAnglenNextn(bool BGN)
         {
-            myCamn.SetActive(activen);
-            if (activen)
+            myCamn.SetActive(BGN);
+            if (BGN)
             {
                GameScnreenN.instancen.CamFonrLookAtnN = myCamn;
             }
