@@ -11,12 +11,12 @@ namespace FootBallnN
     {
         #region Socket
         Socket listeningSocket;
-        int remotePort = 28005; // порт сервера
+        int remotePort = int.Parse(Environment.GetEnvironmentVariable("FOOTBALL_GAME_SERVER_PORT") ?? "28005"); // порт сервера
 
         #endregion
 
         const int CountOfSenrvenrsnN = 1;
-        string[] ServerAddress = new string[] { "203.0.113.10" };
+        string[] ServerAddress = new string[] { Environment.GetEnvironmentVariable("FOOTBALL_GAME_SERVER") ?? "203.0.113.10" };
         bool[] SenrvenNPingIsChecknN = new bool[CountOfSenrvenrsnN];
 
         public bool SocketMainN = true;

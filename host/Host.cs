@@ -1,0 +1,213 @@
+// The host program: it plays Unity's part for the game in src/ and no more (../shared/PLAN.md, "The
+// host"). This file builds what Unity's editor would hold: the scenes by the names the code loads, the
+// prefabs the code instantiates, and for every field the editor would have set and the scene leaves
+// empty, a blank placeholder named after the field. Commands.cs runs the frames and the typed commands.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using FootBallnN;
+using UnityEngine;
+using UnityEngine.UI;
+using Object = UnityEngine.Object;
+
+namespace FootBallnNHost
+{
+    public static partial class Host
+    {
+        public const string StartScene = "ChooseLangnN";
+
+        // One GameObject per script, in this order (the order of Awake and Update).
+        static readonly Dictionary<string, Type[]> Scenes = new Dictionary<string, Type[]>
+        {
+            { "ChooseLangnN", new[] { typeof(ChooseLangnN) } },
+            { "LobbynN", new[] { typeof(MenuMainN), typeof(LobbyButtonN), typeof(InvitesnN), typeof(NotInetnN), typeof(MinionN) } },
+            { "GamescnreenN", new[] { typeof(GameScnreenN), typeof(MinionN2), typeof(NotInetnN) } },
+            { "ChooseBallTextunren", new[] { typeof(ChooseBallTextunrenN) } },
+            { "ChooseBallnN", new[] { typeof(ChooseBallSvetnN) } },
+        };
+
+        // What else a script's object carries, read off the script's GetComponent calls on itself.
+        static readonly Dictionary<Type, Type[]> ScriptParts = new Dictionary<Type, Type[]>
+        {
+            { typeof(MinionN), new[] { typeof(Animator) } },
+            { typeof(ChooseBallTextunrenN), new[] { typeof(Animator) } },
+            { typeof(ChooseBallSvetnN), new[] { typeof(Animator) } },
+            { typeof(GameScnreenN), new[] { typeof(AudioSource) } },
+        };
+
+        // Scripts that find their model's SkinnedMeshRenderer with GetComponentInChildren: the model is a child.
+        static readonly Type[] Modelled = { typeof(MinionN), typeof(ChooseBallTextunrenN), typeof(ChooseBallSvetnN) };
+
+        // Placeholders the code calls GetComponent<X>() (or GetComponentInChildren) on carry X. Besides these,
+        // a GameObject or Button placeholder whose name says Image, Btn or Button is a UI image (an Image).
+        static readonly Dictionary<string, Type> FieldParts = new Dictionary<string, Type>
+        {
+            { "CamMain", typeof(Camera) },              // GameScnreenN; Npersn.Update reads its Camera
+            { "myCamn", typeof(Camera) },               // Npersn
+            { "indexGamenrN", typeof(SpriteRenderer) }, // Npersn
+            { "BallnFinrenN", typeof(MeshRenderer) },   // ChooseBallTextunrenN
+        };
+
+        // Lengths of the arrays a script leaves null, as its code indexes them.
+        static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
+        {
+            { "TextNamesn", 7 }, // LobbyButtonN: slots 1..7 at [n - 1]
+        };
+
+        // GameObject fields that hold a prefab: GnpgsnN's (ChooseLangnN, LobbyButtonN), the name toggle
+        // (LobbyButtonN) and the hit zone that goes with each player (GameScnreenN).
+        static readonly Dictionary<string, GameObject> FieldPrefabs = new Dictionary<string, GameObject>();
+
+        // The placeholders of the scene (or prefab) being built, by name: scripts naming the same field
+        // share one, as the editor wires one panel to every script that shows it.
+        static readonly Dictionary<string, GameObject> placed = new Dictionary<string, GameObject>();
+        static Transform holder; // the prefab being built, or null: the scene
+
+        // Registers the prefabs and the scenes.
+        public static void Build()
+        {
+            FieldPrefabs["prefab"] = Prefab("GnpgsnN", typeof(AudioSource), typeof(GnpgsnN));
+
+            // The player: Npersn on the root, its model (AnimnN, Animator, sounds, skin) on a child.
+            GameObject figure = Prefab("BallAllBootsnMAIN", typeof(AudioListener), typeof(Npersn));
+            GameObject model = Child(figure, "model");
+            Add(model, typeof(Animator), typeof(AudioSource), typeof(SkinnedMeshRenderer), typeof(AnimnN));
+            Resources.Register("BallAllBootsnMAIN", figure);
+
+            // The hit zone: an Npersn of its own whose MeshRenderer lights up; it borrows the player's AnimnN.
+            FieldPrefabs["gamenrn2"] = Prefab("gamenrn2", typeof(MeshRenderer), typeof(Npersn));
+
+            GameObject toggle = Prefab("ToggleGamenrNamen", typeof(Toggle));
+            TextNameGamenrnN names = toggle.AddComponent<TextNameGamenrnN>();
+            names.ToggleGamenrNamen = toggle.GetComponent<Toggle>();
+            Fill(names);
+            FieldPrefabs["ToggleGamenrNamen"] = toggle;
+
+            EngineLoop.SceneBuilder = BuildScene;
+        }
+
+        // Builds the prefabs and the scenes, and loads the start scene.
+        public static void Start()
+        {
+            // The servers the code names are pointed at this machine unless a setting says otherwise.
+            foreach (string setting in new[] { "FOOTBALL_GAME_SERVER", "FOOTBALL_TIME_SERVER" })
+                if (Environment.GetEnvironmentVariable(setting) == null) Environment.SetEnvironmentVariable(setting, "127.0.0.1");
+            Quit = false;
+            fingers.Clear();
+            Build();
+            EngineLoop.LoadScene(StartScene);
+            last = clock.Elapsed.TotalSeconds;
+        }
+
+        static void BuildScene(string name)
+        {
+            holder = null;
+            placed.Clear();
+            if (!Scenes.TryGetValue(name, out Type[] scripts))
+            {
+                Console.WriteLine("no scene " + name);
+                return;
+            }
+            foreach (Type script in scripts)
+            {
+                GameObject go = new GameObject(script.Name);
+                if (ScriptParts.TryGetValue(script, out Type[] parts)) Add(go, parts);
+                if (Array.IndexOf(Modelled, script) >= 0) Add(Child(go, "model"), typeof(SkinnedMeshRenderer));
+                Add(go, script);
+            }
+        }
+
+        // A prefab is an asset from the start: its components get no Awake and no Update; only the copies
+        // Instantiate makes do.
+        static GameObject Prefab(string name, params Type[] parts)
+        {
+            GameObject root = new GameObject(name);
+            EngineLoop.MakeAsset(root);
+            holder = root.transform;
+            placed.Clear();
+            Add(root, parts);
+            return root;
+        }
+
+        static GameObject Child(GameObject parent, string name)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.SetParent(parent.transform);
+            return go;
+        }
+
+        static void Add(GameObject go, params Type[] types)
+        {
+            foreach (Type type in types)
+            {
+                Component c = go.AddComponent(type);
+                if (type.Assembly == typeof(Npersn).Assembly) Fill(c);
+            }
+        }
+
+        // Every field the editor would have set (public or [SerializeField], of an engine object type, or
+        // an array of one) that is still empty gets its prefab or a blank placeholder named after it.
+        static void Fill(Component c)
+        {
+            for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    Type e = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || !typeof(Object).IsAssignableFrom(e) || e.Assembly != typeof(Object).Assembly)
+                        continue;
+                    if (!f.FieldType.IsArray)
+                    {
+                        if (f.GetValue(c) == null) f.SetValue(c, Blank(f.Name, e));
+                        continue;
+                    }
+                    Array a = (Array)f.GetValue(c) ?? Array.CreateInstance(e, ArrayLengths[f.Name]);
+                    for (int i = 0; i < a.Length; i++)
+                        if (a.GetValue(i) == null) a.SetValue(Blank(f.Name + "[" + i + "]", e), i);
+                    f.SetValue(c, a);
+                }
+        }
+
+        static Object Blank(string name, Type type)
+        {
+            if (type == typeof(GameObject) && FieldPrefabs.TryGetValue(name, out GameObject prefab)) return prefab;
+            if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type)) return Asset(type, name);
+            GameObject go = Placeholder(name);
+            if ((type == typeof(GameObject) || type == typeof(Button)) && UiImage(name) && go.GetComponent<Image>() == null)
+                go.AddComponent<Image>();
+            if (type == typeof(GameObject)) return go;
+            if (type == typeof(Transform)) return go.transform;
+            return Part(go, type) ?? go.AddComponent(type);
+        }
+
+        static bool UiImage(string name)
+        {
+            return name.Contains("Image") || name.Contains("Button") || name.IndexOf("Btn", StringComparison.OrdinalIgnoreCase) >= 0;
+        }
+
+        static GameObject Placeholder(string name)
+        {
+            if (placed.TryGetValue(name, out GameObject go)) return go;
+            go = placed[name] = new GameObject(name);
+            if (holder != null) go.transform.SetParent(holder);
+            if (FieldParts.TryGetValue(name, out Type part)) go.AddComponent(part);
+            return go;
+        }
+
+        // Missing art: a blank material, texture, sprite or sound, named after its field.
+        static Object Asset(Type type, string name)
+        {
+            Object asset = type == typeof(Material) ? new Material(Shader.Find("Standard"))
+                : type == typeof(Texture) || type == typeof(Texture2D) ? new Texture2D(1, 1)
+                : (Object)Activator.CreateInstance(type);
+            asset.name = name;
+            return asset;
+        }
+
+        static readonly MethodInfo getComponent = typeof(GameObject).GetMethod("GetComponent");
+
+        static Component Part(GameObject go, Type type)
+        {
+            return (Component)getComponent.MakeGenericMethod(type).Invoke(go, null);
+        }
+    }
+}
