@@ -54,7 +54,13 @@ namespace UnityEngine
             buttons[button] = down;
         }
 
-        public static void SetTouches(params Touch[] touches) { Input.touches = touches; }
+        // As Unity's simulateMouseWithTouches (on by default), the first touch is also mouse button 0.
+        public static void SetTouches(params Touch[] touches)
+        {
+            Input.touches = touches;
+            if (touches.Length > 0) mousePosition = touches[0].position;
+            SetMouseButton(0, touches.Length > 0 && touches[0].phase != TouchPhase.Ended);
+        }
 
         internal static void EndFrame()
         {
