@@ -16,11 +16,12 @@ namespace FootBallnNHost
     {
         public const string StartScene = "ChooseLangnN";
 
-        // One GameObject per script, in this order (the order of Awake and Update).
+        // One GameObject per script, in this order (the order of Awake and Update). In the lobby
+        // LobbyButtonN.Awake saves before MenuMainN.Awake reloads the save, so nothing unsaved is lost.
         static readonly Dictionary<string, Type[]> Scenes = new Dictionary<string, Type[]>
         {
             { "ChooseLangnN", new[] { typeof(ChooseLangnN) } },
-            { "LobbynN", new[] { typeof(MenuMainN), typeof(LobbyButtonN), typeof(InvitesnN), typeof(NotInetnN), typeof(MinionN) } },
+            { "LobbynN", new[] { typeof(LobbyButtonN), typeof(MenuMainN), typeof(InvitesnN), typeof(NotInetnN), typeof(MinionN) } },
             { "GamescnreenN", new[] { typeof(GameScnreenN), typeof(MinionN2), typeof(NotInetnN) } },
             { "ChooseBallTextunren", new[] { typeof(ChooseBallTextunrenN) } },
             { "ChooseBallnN", new[] { typeof(ChooseBallSvetnN) } },
@@ -52,6 +53,35 @@ namespace FootBallnNHost
         static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
         {
             { "TextNamesn", 7 }, // LobbyButtonN: slots 1..7 at [n - 1]
+        };
+
+        // What lies inside a panel of the menu, as the code opens and closes them together.
+        static readonly Dictionary<string, Dictionary<string, string[]>> Panels = new Dictionary<string, Dictionary<string, string[]>>
+        {
+            { "LobbynN", new Dictionary<string, string[]> {
+                { "NPanelSettingsnN", new[] { "TextLvlSoundN", "TextnNPercentn", "BtnLevelMusicInknN", "BtnLevelMusicLessnN", "TextOnSoundN",
+                    "TextOffOnSoundN", "OnSoundN", "OffSoundN", "TextCamConerN", "TextOffOnConerN", "OnConerN", "OffConerN", "ImageZoomCamnN", "NPanelScaleCamnN" } },
+                { "NPanelScaleCamnN", new[] { "TextScaleCamnN", "TextnNPercentScalenN", "BtnScaleCamInknN", "BtnScaleCamLessnN" } },
+                { "NPanelContnrolnN", new[] { "ImageFonContnrolnN", "ImageBtnN", "ImagenN21", "ImagenN22", "ImagenN23", "ImagenN33", "ImageEmnptynN1",
+                    "ImageEmnptynN2", "TextChooseContnrolnN", "TextMovenN", "TextHittnN", "TextnNRotCamnN", "ContnrolTextnN1", "ContnrolTextnN2",
+                    "ContnrolTextnN3", "TextHittLnN", "TextHittMnN", "TextHittHnN", "TextLabelnN", "ToggleNotShownN" } },
+                { "NPanelChooseOnlineN", new[] { "TextCanreerBtnN", "TextOnlineBtnN" } },
+                { "QestBtnN", new[] { "TextQestnN" } },
+                { "NPanelStateChamnpionN", new[] { "CanptionChooseMondenN", "TextClassicBtnN", "TextEachGateBtnN", "TextAllVsAllBtnN", "TextNPenaltyBtnN" } },
+                { "NPanelInfoMondenN", new[] { "TextInfoMondenN", "TextContinuenN" } },
+                { "NPanelEndScnreenN", new[] { "NPanelVsnN", "CanptionMAIN", "ImageCanptionN2", "NumGamenN", "TextEnemyNamen", "TextNameMyComandN", "TextCastWinN" } },
+                { "NpanelLobbynN", new[] { "NPanelEnteNamen", "NPanelKindOnlineN" } },
+                { "NPanelEnteNamen", new[] { "TextCanptionNamen", "Namen" } },
+                { "NPanelZagnruznN", new[] { "TextZagnruznN" } },
+                { "NPanelBuynN", new[] { "CanptionNPanelBuynN" } },
+                { "BtnTextCoinN", new[] { "TextCoinN" } },
+            } },
+        };
+
+        // Panels a scene is saved with hidden, which its code opens without closing them first.
+        static readonly Dictionary<string, string[]> Hidden = new Dictionary<string, string[]>
+        {
+            { "LobbynN", new[] { "NPanelContnrolnN", "NPanelBuynN" } },
         };
 
         // GameObject fields that hold a prefab: GnpgsnN's (ChooseLangnN, LobbyButtonN), the name toggle
@@ -115,6 +145,8 @@ namespace FootBallnNHost
                 if (Array.IndexOf(Modelled, script) >= 0) Add(Child(go, "model"), typeof(SkinnedMeshRenderer));
                 Add(go, script);
             }
+            if (Hidden.TryGetValue(name, out string[] hidden))
+                foreach (string panel in hidden) Placeholder(panel).SetActive(false);
         }
 
         // A prefab is an asset from the start: its components get no Awake and no Update; only the copies
@@ -189,6 +221,9 @@ namespace FootBallnNHost
             if (placed.TryGetValue(name, out GameObject go)) return go;
             go = placed[name] = new GameObject(name);
             if (holder != null) go.transform.SetParent(holder);
+            if (holder == null && Panels.TryGetValue(EngineLoop.ActiveScene, out Dictionary<string, string[]> panels))
+                foreach (KeyValuePair<string, string[]> panel in panels)
+                    if (Array.IndexOf(panel.Value, name) >= 0) go.transform.SetParent(Placeholder(panel.Key).transform);
             if (FieldParts.TryGetValue(name, out Type part)) go.AddComponent(part);
             return go;
         }

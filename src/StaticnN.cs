@@ -186,6 +186,8 @@ namespace FootBallnN
             SoundOnN = PlayerPrefs.GetInt("SoundOnN", 1) == 1;
             NDefaultConerCamSavenN = PlayerPrefs.GetInt("NDefaultConerCamSavenN", 0) == 1;
             HittButtonsnNSavenN = PlayerPrefs.GetInt("HittButtonsnN", 0) == 1;
+            // The working copy follows, so the next SavenN keeps the saved kick choice.
+            HittButtonsnN = HittButtonsnNSavenN;
             ScaleCamnN = PlayerPrefs.GetInt("ScaleCamnN", 50);
             ZoomScalenN = PlayerPrefs.GetFloat("ZoomScalenN", 1.5f);
             NotShowManualnN = PlayerPrefs.GetInt("NotShowManualnN", 0) == 1;
