@@ -277,7 +277,9 @@ namespace FootBallnN
         }
 
         /// <summary>
-        /// Loads the cloud save into PlayerPrefs and StaticnN; nothing saved yet leaves the local state.
+        /// Loads the cloud save into PlayerPrefs and StaticnN on a device with no save of its own (every
+        /// cloud save follows a local one, so a local save is never older); nothing saved yet leaves the
+        /// local state.
         /// </summary>
         public void GetnNDatan()
         {
@@ -287,7 +289,7 @@ namespace FootBallnN
                 {
                     return;
                 }
-                if (ndatan != null)
+                if (ndatan != null && !PlayerPrefs.HasKey("MyCoinsnN"))
                 {
                     foreach (string linen in Encoding.UTF8.GetString(ndatan).Split('\n'))
                     {
