@@ -48,6 +48,9 @@ namespace FootBallnNHost
             { "BallnFinrenN", typeof(MeshRenderer) },   // ChooseBallTextunrenN
         };
 
+        // Pop-ups the editor saves hidden: the code only opens them (on its own condition) and closes them.
+        static readonly string[] Hidden = { "NPanelnRandomInvitenN" };
+
         // Lengths of the arrays a script leaves null, as its code indexes them.
         static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
         {
@@ -190,6 +193,7 @@ namespace FootBallnNHost
             go = placed[name] = new GameObject(name);
             if (holder != null) go.transform.SetParent(holder);
             if (FieldParts.TryGetValue(name, out Type part)) go.AddComponent(part);
+            if (Array.IndexOf(Hidden, name) >= 0) go.SetActive(false);
             return go;
         }
 
