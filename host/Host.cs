@@ -49,6 +49,9 @@ namespace FootBallnNHost
             { "BallnFinrenN", typeof(MeshRenderer) },   // ChooseBallTextunrenN
         };
 
+        // Pop-ups the editor saves hidden: the code only opens them (on its own condition) and closes them.
+        static readonly string[] Hidden = { "NPanelnRandomInvitenN" };
+
         // Lengths of the arrays a script leaves null, as its code indexes them.
         static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
         {
@@ -225,6 +228,7 @@ namespace FootBallnNHost
                 foreach (KeyValuePair<string, string[]> panel in panels)
                     if (Array.IndexOf(panel.Value, name) >= 0) go.transform.SetParent(Placeholder(panel.Key).transform);
             if (FieldParts.TryGetValue(name, out Type part)) go.AddComponent(part);
+            if (Array.IndexOf(Hidden, name) >= 0) go.SetActive(false);
             return go;
         }
 
