@@ -49,9 +49,6 @@ namespace FootBallnNHost
             { "BallnFinrenN", typeof(MeshRenderer) },   // ChooseBallTextunrenN
         };
 
-        // Pop-ups the editor saves hidden: the code only opens them (on its own condition) and closes them.
-        static readonly string[] Hidden = { "NPanelnRandomInvitenN" };
-
         // Lengths of the arrays a script leaves null, as its code indexes them.
         static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
         {
@@ -81,10 +78,12 @@ namespace FootBallnNHost
             } },
         };
 
-        // Panels a scene is saved with hidden, which its code opens without closing them first.
+        // Panels a scene is saved with hidden, which its code opens without closing them first (the online
+        // pop-up only on its own condition).
         static readonly Dictionary<string, string[]> Hidden = new Dictionary<string, string[]>
         {
-            { "LobbynN", new[] { "NPanelContnrolnN", "NPanelBuynN" } },
+            { "LobbynN", new[] { "NPanelContnrolnN", "NPanelBuynN", "NPanelnRandomInvitenN" } },
+            { "GamescnreenN", new[] { "NPanelnRandomInvitenN" } },
         };
 
         // GameObject fields that hold a prefab: GnpgsnN's (ChooseLangnN, LobbyButtonN), the name toggle
@@ -228,7 +227,6 @@ namespace FootBallnNHost
                 foreach (KeyValuePair<string, string[]> panel in panels)
                     if (Array.IndexOf(panel.Value, name) >= 0) go.transform.SetParent(Placeholder(panel.Key).transform);
             if (FieldParts.TryGetValue(name, out Type part)) go.AddComponent(part);
-            if (Array.IndexOf(Hidden, name) >= 0) go.SetActive(false);
             return go;
         }
 

@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Loader;
 using FootBallnN;
 using FootBallnNHost;
 using UnityEngine;
@@ -13,10 +16,22 @@ static class GameHost
 {
     public static string SaveDir;
 
+    const BindingFlags Statics = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+    // StaticnN's fields as a new process starts with them: read off a second, untouched load of the game.
+    static readonly Dictionary<string, object> Fresh = new AssemblyLoadContext("fresh", true)
+        .LoadFromAssemblyPath(typeof(StaticnN).Assembly.Location).GetType(typeof(StaticnN).FullName)
+        .GetFields(Statics).ToDictionary(f => f.Name, f => f.GetValue(null));
+
     public static void Start(string name = "Tester", int serverPort = 0, string saveDir = null)
     {
+        // The last player leaves as the game does (-23, the socket closes), so no thread of its client goes on.
+        if (GnpgsnN.instancen != null && GnpgsnN.instancen.GetOnLinenN()) GnpgsnN.instancen.SendExitGameScnreenN();
         if (GnpgsnN.instancen != null) GnpgsnN.instancen.EXITFNROMGAMEN = true;
         GnpgsnN.instancen = null;
+        // The game's shared state as a new process has it.
+        foreach (FieldInfo f in typeof(StaticnN).GetFields(Statics))
+            if (!f.IsInitOnly) f.SetValue(null, Fresh[f.Name] is Array a ? a.Clone() : Fresh[f.Name]);
         EngineLoop.Reset();
         SaveDir = saveDir ?? Path.Combine(Path.GetTempPath(), "footballn-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("FOOTBALL_SAVE_DIR", SaveDir);
