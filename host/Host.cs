@@ -62,6 +62,7 @@ namespace FootBallnNHost
         // share one, as the editor wires one panel to every script that shows it.
         static readonly Dictionary<string, GameObject> placed = new Dictionary<string, GameObject>();
         static Transform holder; // the prefab being built, or null: the scene
+        static Transform canvas; // the scene's canvas, made with its first UI placeholder
 
         // Registers the prefabs and the scenes.
         public static void Build()
@@ -102,6 +103,7 @@ namespace FootBallnNHost
         static void BuildScene(string name)
         {
             holder = null;
+            canvas = null;
             placed.Clear();
             if (!Scenes.TryGetValue(name, out Type[] scripts))
             {
@@ -174,9 +176,24 @@ namespace FootBallnNHost
             GameObject go = Placeholder(name);
             if ((type == typeof(GameObject) || type == typeof(Button)) && UiImage(name) && go.GetComponent<Image>() == null)
                 go.AddComponent<Image>();
-            if (type == typeof(GameObject)) return go;
-            if (type == typeof(Transform)) return go.transform;
-            return Part(go, type) ?? go.AddComponent(type);
+            Object made = type == typeof(GameObject) ? go : type == typeof(Transform) ? go.transform : (Object)(Part(go, type) ?? go.AddComponent(type));
+            if (holder == null && go.transform.parent == null && go.GetComponent<Graphic>() != null) OnCanvas(go.transform);
+            return made;
+        }
+
+        // UI sits centred on a canvas that Unity scales to the screen, 533 units high (the height the
+        // game's input code lays its controls out in): its position is in pixels, its localPosition in units.
+        static void OnCanvas(Transform ui)
+        {
+            if (canvas == null)
+            {
+                canvas = new GameObject("Canvas").transform;
+                canvas.position = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+                canvas.localScale = Vector3.one * (Screen.height / 533f);
+            }
+            ui.SetParent(canvas);
+            ui.localPosition = Vector3.zero;
+            ui.localScale = Vector3.one;
         }
 
         static bool UiImage(string name)

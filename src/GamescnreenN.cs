@@ -2705,7 +2705,7 @@ namespace FootBallnN
 			MatchIsSavenN = true;
 		}
 
-		private void NewCamenran()
+		public void NewCamenran()
 		{
 			if (ZagnruzkanIsnNDonen)
 			{
