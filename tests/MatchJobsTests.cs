@@ -104,4 +104,165 @@ public class MatchJobsTests
         Assert.Contains("TextCountGollsnN1 \"1. You; 4 hammered balls\"", GameHost.Run("click GameScnreenN.ShowBestGamenrsnN", "show"));
         Assert.Contains("TextMathNamen \"Match 2\"", GameHost.Run("click GameScnreenN.NextMathnN", "wait 0.1", "show"));
     }
+
+    [Fact]
+    public void PenaltyShowsItsHintTimesOutAndIsWonByAGoalInTime()
+    {
+        GameScnreenN g = Match("BTNPenaltyn");
+        Assert.Equal("NPanelInfoNPenaltyn\nTextTasknN \"Hint\"\nTextInfoTasknN \"Score the ball into the goal befor end time.(Use aim mark)\"",
+            Show("NPanelInfoNPenaltyn", "TextTasknN", "TextInfoTasknN"));
+        Assert.EndsWith("time 0:05", GameHost.Run("click GameScnreenN.CloseInfonN", "show"));
+        Until(() => Show("PanelLosenN").Length > 0, 10);
+        Assert.Equal("PanelLosenN\nTextLosenN \"Time out\"", Show("PanelLosenN", "TextLosenN"));
+
+        GameHost.Run("click GameScnreenN.NRematchnN", "wait 0.1", "click GameScnreenN.CloseInfonN");
+        Until(() => GameScnreenN.instancen.GetMathIsBeginN(), 5);
+        GameHost.Run("touch 173 173 began", "wait 0.05", "touch 173 280 moved");
+        Until(() => Player(0).transform.position.z > 9.5f, 2);
+        GameHost.Run("touch 173 280 ended", "wait 0.05", "touch 1010 330 began", "wait 0.05", "touch 1010 330 ended");
+        Until(() => Show("PanelWinN").Length > 0, 5);
+        Assert.Contains("time 0:0", GameHost.Run("show"));
+        Assert.Equal(300, PlayerPrefs.GetInt("MyCoinsnN"));
+        Assert.Equal(2, PlayerPrefs.GetInt("NumGameNPenaltynN"));
+    }
+
+    // Waits for the next task's hint to be typed in full, then closes it with OK.
+    static void NextHint()
+    {
+        Until(() => Show("OkButtonBgnN").Length > 0, 8);
+        GameHost.Run("click GameScnreenN.CloseInfonN", "wait 0.05");
+    }
+
+    [Fact]
+    public void FirstRunQuestTypesHintsMovesTheHandAndEndsInTheLobby()
+    {
+        StartWithSave("");
+        GameHost.Run("click ChooseLangnN.ChooseLangnN1", "wait 0.4");
+        GameScnreenN g = GameScnreenN.instancen;
+        var typed = new List<int>();
+        for (int i = 0; i < 3; i++, GameHost.Run("wait 0.3")) typed.Add(Show("TextInfoTasknN").Length);
+        Assert.True(typed[0] < typed[1] && typed[1] < typed[2]); // letter by letter
+        Until(() => Show("OkButtonBgnN").Length > 0, 8);
+        Assert.Equal("TextTasknN \"Control 1/3\"\nTextInfoTasknN \"To run to the opponent use the left joystick.\"", Show("TextTasknN", "TextInfoTasknN"));
+        GameHost.Run("click GameScnreenN.CloseInfonN");
+        var hand = new List<Vector3>();
+        for (int i = 0; i < 3; i++, GameHost.Run("wait 0.1")) hand.Add(g.HandBgnN.rectTransform.localPosition);
+        Assert.True(g.HandBgnN.gameObject.activeSelf && hand.Distinct().Count() == 3); // the hand moves
+
+        GameHost.Run("touch 173 173 began", "wait 0.05", "touch 173 280 moved"); // 1: run to the opponent
+        Until(() => g.GetTaskNumn() == 2, 3);
+        GameHost.Run("touch 173 280 ended");
+        Assert.Equal("TextTasknN \"Control 2/3\"", Show("TextTasknN"));
+        NextHint();
+        GameHost.Run("touch 1010 150 began", "wait 0.05", "touch 1010 150 ended", "wait 0.3"); // 2: kick
+        Assert.Equal(3, g.GetTaskNumn());
+        Assert.True(Player(1).transform.position.z > 13);
+        NextHint();
+        GameHost.Run("touch 1010 150 began", "wait 0.05", "touch 1010 150 ended", "wait 0.3"); // 3: not the middle,
+        Assert.Equal(3, g.GetTaskNumn());
+        GameHost.Run("touch 700 150 began", "wait 0.05", "touch 700 150 ended", "wait 0.3"); // but the left of the button
+        Assert.Equal("TextTasknN \"Control 3/3\"", Show("TextTasknN"));
+        NextHint();
+        Assert.Equal("scene LobbynN", GameHost.Run("wait 0.1", "show").Split('\n')[0]);
+        Assert.Equal(1, PlayerPrefs.GetInt("TutonrIsEndN"));
+        Assert.Equal(0, PlayerPrefs.GetInt("MyCoinsnN")); // the gift is the full quest's
+    }
+
+    [Fact]
+    public void EditorMouseInputMovesKicksAndTurnsAsTouchesDo()
+    {
+        GameScnreenN g = Match("BTNPenaltyn");
+        GameHost.Run("click GameScnreenN.CloseInfonN", "wait 0.05");
+        // Both made and laid out on the screen as GameScnreenN makes its ManageInputnN, and asked each frame.
+        var mouse = new ManageInputnNunitynRedactn();
+        mouse.ScreenFonXY();
+        var touch = new ManageInputnN();
+        touch.ScreenFonXY();
+
+        GameHost.Run("mouse 173 173 1 down", "touch 173 173 began");
+        Assert.Equal((false, false), (mouse.UsenrChangeContnroln(), touch.UsenrChangeContnroln())); // the stick's centre
+        GameHost.Run("wait 0.1", "mouse 173 280 1 down", "touch 173 280 moved");
+        Assert.Equal((true, true), (mouse.UsenrChangeContnroln(), touch.UsenrChangeContnroln()));
+        Assert.Equal((touch.GetXnSpeed(), touch.GetZnSpeed()), (mouse.GetXnSpeed(), mouse.GetZnSpeed()));
+        Assert.True(mouse.GetZnSpeed() > 3);
+        Assert.Equal(280f, g.imageCentnr.transform.position.y, 1); // the knob follows
+
+        GameHost.Run("mouse 173 280 1 up", "touch 173 280 ended", "wait 0.05", "mouse 1010 150 1 down", "touch 1010 150 began");
+        Assert.Equal((false, false), (mouse.HitIsTouchn(), touch.HitIsTouchn()));
+        GameHost.Run("wait 0.05", "mouse 1010 150 1 up", "touch 1010 150 ended");
+        Assert.Equal((true, true), (mouse.HitIsTouchn(), touch.HitIsTouchn())); // kicks on release
+        Assert.Equal(touch.GetHeghtHitnN(), mouse.GetHeghtHitnN());
+
+        GameHost.Run("wait 0.05", "mouse 800 500 1 down");
+        mouse.UsenrChangeContnroln();
+        GameHost.Run("wait 0.05", "mouse 1100 500 1 down");
+        mouse.UsenrChangeContnroln();
+        Assert.Equal(300 * 533f / 720 / 1.5f, Player(0).GetCamAngleBgnN(), 2); // the camera turns with the drag
+    }
+
+    // Each enemy (slots 1, 3, 5, 7) kicked by you into the goal at +z ('+') or at -z, your own ('-').
+    [Theory]
+    [InlineData("BtnClassicMondenN", "NumGameAloneGoalnN", 1, "++-+", true, 900, 2)] // 3 : 1, the prize and 100 a goal
+    [InlineData("BtnClassicMondenN", "NumGameAloneGoalnN", 1, "+---", false, 0, 1)] // enemies in your goal count for them
+    [InlineData("BtnClassicMondenN", "NumGameAloneGoalnN", 1, "++--", false, 0, 1)] // a draw is lost
+    [InlineData("BtnClassicMondenN", "NumGameAloneGoalnN", 7, "++++", true, 2400, 1)] // the last level wraps to the first
+    [InlineData("BtnEachGoalnN", "NumGameMultyGoalnN", 1, "----", true, 1000, 2)] // any gate counts for you
+    public void TeamMatchCountsGoalsBySideAndPaysTheWin(string mode, string level, int at, string sides, bool won, int coins, int next)
+    {
+        Match(mode, Played + "int\t" + level + "\t" + at + "\n");
+        for (int i = 0; i < 4; i++) IntoGoal(2 * i + 1, sides[i] == '+' ? 33 : -33, kicker: 0);
+        Assert.Contains(won ? "PanelWinN" : "PanelLosenN", GameHost.Run("show"));
+        Assert.Equal(coins, PlayerPrefs.GetInt("MyCoinsnN"));
+        Assert.Equal(next, PlayerPrefs.GetInt(level));
+    }
+
+    [Fact]
+    public void LastSurvivorIsLostWhenYouAreScoredAndWonWhenAllOthersAre()
+    {
+        Match("BtnAllVsAllnN");
+        IntoGoal(1, 33, kicker: 0);
+        IntoGoal(0, -33);
+        Assert.Contains("TextInfoLosenN \"You were kick into the gate. Try again.\"", GameHost.Run("show"));
+        Assert.Contains("PanelLosenN", GameHost.Run("show"));
+
+        GameHost.Run("click GameScnreenN.NRematchnN", "wait 0.2");
+        for (int n = 1; n < 8; n++) IntoGoal(n, n % 2 == 0 ? 33 : -33, kicker: 0);
+        Assert.Contains("PanelWinN", GameHost.Run("show"));
+        Assert.Equal(800, PlayerPrefs.GetInt("MyCoinsnN")); // the prize only, no goal bonus
+        Assert.Equal(2, PlayerPrefs.GetInt("NumGameAllVsAllnN"));
+    }
+
+    [Fact]
+    public void PenaltyIsLostByYourOwnGoalAndWonByTheBallsAtTheLastLevelToo()
+    {
+        Match("BTNPenaltyn", Played + "int\tNumGameNPenaltynN\t7\n");
+        Assert.EndsWith("time 0:02", GameHost.Run("show"));
+        IntoGoal(0, 33);
+        Assert.Contains("PanelLosenN", GameHost.Run("show"));
+        GameHost.Run("click GameScnreenN.NRematchnN", "wait 0.2");
+        IntoGoal(1, 33);
+        Assert.Contains("PanelWinN", GameHost.Run("show"));
+        Assert.Equal(1200, PlayerPrefs.GetInt("MyCoinsnN"));
+        Assert.Equal(1, PlayerPrefs.GetInt("NumGameNPenaltynN"));
+    }
+
+    [Fact]
+    public void ALostMatchOffersTheQuestWhoseCoinsAreGivenOnce()
+    {
+        Match("BtnClassicMondenN", "int\tTutonrIsEndN\t1\nint\tNotShowManualnN\t1\n");
+        for (int n = 0; n < 8; n += 2) IntoGoal(n, -33);
+        GameHost.Run("click GameScnreenN.NRematchnN");
+        Assert.Contains("NPanelQuitMathnN", GameHost.Run("show"));
+        Assert.Contains("TextCanption \"5000 COINS\"", GameHost.Run("show"));
+        for (int quest = 0; quest < 2; quest++)
+        {
+            GameHost.Run(quest == 0 ? "click GameScnreenN.QuitYesnN" : "click MenuMainN.QestnN", "wait 0.2");
+            Assert.Contains("TextMathNamen \"Training\"", GameHost.Run("show"));
+            for (int task = 1; task <= 10; task++) GameScnreenN.instancen.TaskIsSolvenN(task);
+            Until(() => GameScnreenN.instancen.GetTaskNumn() == 11, 2);
+            Assert.Equal("scene LobbynN", GameHost.Run("click GameScnreenN.CloseInfonN", "wait 0.1", "show").Split('\n')[0]);
+            Assert.Equal(5000, PlayerPrefs.GetInt("MyCoinsnN"));
+            Assert.Equal(1, PlayerPrefs.GetInt("TutonrIsEndN2"));
+        }
+    }
 }

@@ -13,7 +13,8 @@ namespace UnityEngine.UI
 
     public class Text : MaskableGraphic
     {
-        public string text { get; set; } = "";
+        string m_Text = "";
+        public string text { get { return m_Text; } set { m_Text = value ?? ""; } } // null is kept as "", as Unity does
     }
 
     public class Image : MaskableGraphic
@@ -47,6 +48,7 @@ namespace UnityEngine.UI
 
     public class InputField : Selectable
     {
-        public string text { get; set; } = "";
+        string m_Text = "";
+        public string text { get { return m_Text; } set { m_Text = value ?? ""; } } // null is kept as "", as Unity does
     }
 }
