@@ -28,7 +28,6 @@ public class OnlineJobsTests : IDisposable
     public OnlineJobsTests()
     {
         server.Start();
-        NewStart();
     }
 
     public void Dispose()
@@ -45,7 +44,6 @@ public class OnlineJobsTests : IDisposable
         Assert.Contains("TextCountGamenrInGamenN \"Players in game: 1\"", lobby);
         Assert.Equal("BtnOnlineN [button]", Line(lobby, "BtnOnlineN"));
 
-        NewStart();
         GameHost.Start("Carol", 0, Save());
         string none = GameHost.Run("click ChooseLangnN.ChooseLangnN1", "wait 2", "click MenuMainN.ChooseOnlinenN", "click LobbyButtonN.inviten", "show");
         Assert.Equal("BtnOnlineN [button] [not interactable]", Line(none, "BtnOnlineN"));
@@ -125,7 +123,6 @@ public class OnlineJobsTests : IDisposable
         Assert.Equal(1, GnpgsnN.instancen.ItMynN());
 
         // In an offline match, MinionN2's pop-up (shown as the match ends) says yes the same way.
-        NewStart();
         Lobby("Alice");
         Assert.Equal("GamescnreenN offline", Scene("click MenuMainN.ChooseCanreerN", "click MenuMainN.BtnClassicMondenN", "click MenuMainN.GameScnreenInManualnN", "wait 1"));
         Waiter("Carol");
@@ -180,15 +177,6 @@ public class OnlineJobsTests : IDisposable
         }
         GameHost.Run("wait 0.1");
         Assert.InRange(CollisionN.instancen.systemTimen.GetFloatSystemTimen(), 100f, 105f);
-    }
-
-    // As a new start of the game finds the shared state.
-    static void NewStart()
-    {
-        StaticnN.NumChosenSenrvenN = -1;
-        StaticnN.CountGamenrInGamenN = 0;
-        StaticnN.OnlineChoosenN = StaticnN.ChooseOnlineN = StaticnN.AccenptInvitenN = false;
-        StaticnN.LanguagenN = 0;
     }
 
     // This process's player, signed in, in the lobby.
