@@ -41,6 +41,16 @@ static class GameHost
         Host.Start();
     }
 
+    // A player's save folder holding these PlayerPrefs lines (and this cloud save), as the game writes them.
+    public static string NewSave(string prefs = "", string cloud = null)
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "footballn-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        if (prefs.Length > 0) File.WriteAllText(Path.Combine(dir, "PlayerPrefs.txt"), prefs);
+        if (cloud != null) File.WriteAllText(Path.Combine(dir, "cloud.dat"), cloud);
+        return dir;
+    }
+
     // Each command as the host reads it from a line; gives back what they print.
     public static string Run(params string[] commands)
     {

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Text;
 using FootBallnN;
+using FootBallnNHost;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -13,52 +11,31 @@ using Xunit;
 // Server packets built with ConstnN's codes go the way ClientnUNDP.Listen sends them: CreateNPackFnromBytenN
 // takes the datagram, ExecutenPacksnN.GetInLobbynN reads it, GnpgsnN keeps what it says and the lobby shows it.
 [Collection("Engine")]
-public class LobbyPacketsTests : IDisposable
+public class LobbyPacketsTests
 {
-    readonly string oldSaveDir = Environment.GetEnvironmentVariable("FOOTBALL_SAVE_DIR");
     readonly CreateNPackFnromBytenN packn = new CreateNPackFnromBytenN();
     int numbern;
     GnpgsnN gnpgs;
     ExecutenPacksnN execute;
-    ClientnUNDP client;
 
+    // Signed in as Tester, in the lobby, with its client (no server answers it: the packets come from here).
     public LobbyPacketsTests()
     {
-        EngineLoop.Reset();
-        Environment.SetEnvironmentVariable("FOOTBALL_SAVE_DIR", Path.Combine(Path.GetTempPath(), "lobbyn-" + Guid.NewGuid().ToString("N")));
-        StaticnN.CountOfInvitenN = 0;
-        StaticnN.MessageUnLooknN = false;
-        StaticnN.OwnerLobbynN = false;
-        StaticnN.SenrveIsMissingnN = false;
-        var go = new GameObject("GnpgsnN");
-        go.AddComponent<AudioSource>();
-        gnpgs = go.AddComponent<GnpgsnN>();
-        // ClientnUNDP's constructor starts the server search at the code's own address, outside this
-        // machine; the client is taken without it (no socket, no thread), so its answers go nowhere.
-        client = (ClientnUNDP)RuntimeHelpers.GetUninitializedObject(typeof(ClientnUNDP));
-        execute = new ExecutenPacksnN(new SystemTimen(), client);
-        Set(client, "_updateMessage", new List<byte>());
-        Set(client, "lockn", new object());
-        Set(client, "executenPacksnN", execute);
-        Set(gnpgs, "clientnUNDP", client);
-        gnpgs.SetExecutenPacksnN(execute);
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("FOOTBALL_SAVE_DIR", oldSaveDir);
+        GameHost.Start("Tester", saveDir: GameHost.NewSave("int\tTutonrIsEndN\t1\n"));
+        GameHost.Run("click ChooseLangnN.ChooseLangnN1");
+        Host.RunFrames(0.1f);
+        gnpgs = GnpgsnN.instancen;
+        execute = gnpgs.GetExecutenPacksnN();
     }
 
     [Fact]
     public void SignInListRosterAndInvitationReachTheLobby()
     {
-        Lobby();
-
         Receive((int)ConstnN.GiveMeMyNameN, "Alice", 3);
-        Assert.Equal("Alice", client.MyGoogleNamen);
         Assert.Equal("Alice", gnpgs.GetMyNamen2());
         Assert.Equal(3, StaticnN.CountGamenrInGamenN);
 
+        StaticnN.SenrveIsMissingnN = false;   // as while the client still searches
         gnpgs.create_nroomn(null, 1, StaticnN.MaxnGamenrsnN);
         Assert.True(gnpgs.ListGamenrsIsNotGetnN);
         Receive((int)ConstnN.ListGamenrsMessageN, 10, "Alice", 6, "Bob", 10, "Carol");
@@ -75,9 +52,9 @@ public class LobbyPacketsTests : IDisposable
         Assert.Equal(3, gnpgs.SetNamesTextsnN());
         Assert.False(gnpgs.MustSetTextnN);
         Assert.Equal(StaticnN.YounN, Named("TextMyNamenN").GetComponent<Text>().text);
-        Assert.Equal("Bob", Named("TextNamesn0").GetComponent<Text>().text);
-        Assert.Equal("", Named("TextNamesn1").GetComponent<Text>().text);
-        Assert.Equal("Carol", Named("TextNamesn2").GetComponent<Text>().text);
+        Assert.Equal("Bob", Named("TextNamesn[0]").GetComponent<Text>().text);
+        Assert.Equal("", Named("TextNamesn[1]").GetComponent<Text>().text);
+        Assert.Equal("Carol", Named("TextNamesn[2]").GetComponent<Text>().text);
 
         gnpgs.InviteIsNotGetBacknN = true;
         Receive(-14, 6, "Dan");
@@ -137,37 +114,6 @@ public class LobbyPacketsTests : IDisposable
         execute.GetInLobbynN(packn.GetndataExecutnN());
     }
 
-    // The lobby as its scene holds it: every field set in the editor gets a blank object named after it.
-    static LobbyButtonN Lobby()
-    {
-        var toggle = new GameObject("ToggleGamenrNamen");
-        toggle.AddComponent<Toggle>();
-        Fill(toggle.AddComponent<TextNameGamenrnN>());
-        EngineLoop.MakeAsset(toggle);
-        var go = new GameObject("LobbyButtonN");
-        go.SetActive(false);
-        LobbyButtonN lobby = go.AddComponent<LobbyButtonN>();
-        Fill(lobby);
-        Set(lobby, "ToggleGamenrNamen", toggle);
-        go.SetActive(true);
-        return lobby;
-    }
-
-    static void Fill(Component c)
-    {
-        foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-        {
-            if (!f.IsPublic && !f.IsDefined(typeof(SerializeField)))
-                continue;
-            if (f.FieldType == typeof(GameObject))
-                f.SetValue(c, new GameObject(f.Name));
-            else if (typeof(Component).IsAssignableFrom(f.FieldType))
-                f.SetValue(c, new GameObject(f.Name).AddComponent(f.FieldType));
-            else if (f.FieldType == typeof(Text[]))
-                f.SetValue(c, Enumerable.Range(0, 7).Select(i => new GameObject(f.Name + i).AddComponent<Text>()).ToArray());
-        }
-    }
-
     static string[] Toggles()
     {
         return EngineLoop.SceneObjects.Select(g => g.GetComponent<TextNameGamenrnN>()).Where(t => t != null).Select(t => t.GamenrNamen).ToArray();
@@ -176,10 +122,5 @@ public class LobbyPacketsTests : IDisposable
     static GameObject Named(string name)
     {
         return EngineLoop.SceneObjects.First(g => g.name == name);
-    }
-
-    static void Set(object target, string field, object value)
-    {
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
     }
 }

@@ -15,10 +15,7 @@ public class MatchJobsTests
 
     static void StartWithSave(string prefs)
     {
-        string dir = Path.Combine(Path.GetTempPath(), "footballn-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(dir);
-        File.WriteAllText(Path.Combine(dir, "PlayerPrefs.txt"), prefs);
-        GameHost.Start(saveDir: dir);
+        GameHost.Start(saveDir: GameHost.NewSave(prefs));
     }
 
     // The career path of the lobby: career, the mode, continue, play.

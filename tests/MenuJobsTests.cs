@@ -13,15 +13,6 @@ public class MenuJobsTests
 {
     const string QuestDone = "int\tTutonrIsEndN\t1\n";
 
-    static string NewSave(string prefs = "", string cloud = null)
-    {
-        string dir = Path.Combine(Path.GetTempPath(), "footballn-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(dir);
-        if (prefs.Length > 0) File.WriteAllText(Path.Combine(dir, "PlayerPrefs.txt"), prefs);
-        if (cloud != null) File.WriteAllText(Path.Combine(dir, "cloud.dat"), cloud);
-        return dir;
-    }
-
     // Starts the game on that save and picks English.
     static void Lobby(string dir)
     {
@@ -84,7 +75,7 @@ public class MenuJobsTests
     public void CloudSaveRestoresANewDeviceButNeverOverridesTheLocalSave()
     {
         // A new device: only the cloud save. The language screen asks for it 5 s after sign-in and goes on.
-        string dir = NewSave(cloud: "MyCoinsnN=7000\nNumGameAloneGoalnN=3\nNPersAvalablenN1=1\nTutonrIsEndN=1");
+        string dir = GameHost.NewSave(cloud: "MyCoinsnN=7000\nNumGameAloneGoalnN=3\nNPersAvalablenN1=1\nTutonrIsEndN=1");
         GameHost.Start("Tester", saveDir: dir);
         Host.RunFrames(5.5f);
         Assert.Equal("LobbynN", EngineLoop.ActiveScene);
@@ -103,7 +94,7 @@ public class MenuJobsTests
     [Fact]
     public void SettingsMoveTheMusicVolumeWithinItsLimitsAndAreSaved()
     {
-        Lobby(NewSave(QuestDone));
+        Lobby(GameHost.NewSave(QuestDone));
         AudioSource music = GnpgsnN.instancen.GetComponent<AudioSource>();
         GameHost.Run("click MenuMainN.BtnSettingsnN");
         for (int i = 0; i < 6; i++) GameHost.Run("click MenuMainN.LevelMusicnN 10");
@@ -139,7 +130,7 @@ public class MenuJobsTests
     [Fact]
     public void ControlsManualShowsEachLayoutAndStartsTheMatch()
     {
-        Lobby(NewSave(QuestDone));
+        Lobby(GameHost.NewSave(QuestDone));
         GameHost.Run("click MenuMainN.ChooseCanreerN", "click MenuMainN.BtnClassicMondenN", "click MenuMainN.ChooseEndScreenCanreerYesnN");
         Assert.DoesNotContain("NPanelContnrolnN", Screen());
         GameHost.Run("click MenuMainN.GameScnreenN");
@@ -172,7 +163,7 @@ public class MenuJobsTests
     [Fact]
     public void CareerLeadsThroughEachModeToTheMatchAndBackStepByStep()
     {
-        Lobby(NewSave(QuestDone + "int\tNotShowManualnN\t1\nint\tNumGameAllVsAllnN\t4\n"));
+        Lobby(GameHost.NewSave(QuestDone + "int\tNotShowManualnN\t1\nint\tNumGameAllVsAllnN\t4\n"));
         GameHost.Run("click MenuMainN.ChooseCanreerN");
         Assert.Contains("TextCoinN \"0\"", Screen());
         var modes = new[]
@@ -225,7 +216,7 @@ public class MenuJobsTests
     public void ProgressIsKeptAfterARestartAndInTheCloud()
     {
         // A skin and boots bought earlier.
-        string dir = NewSave(QuestDone + "int\tNotShowManualnN\t1\nint\tMyCoinsnN\t1500\nint\tNPersAvalablenN1\t1\nint\tNumnPersChoosenN\t1\n"
+        string dir = GameHost.NewSave(QuestDone + "int\tNotShowManualnN\t1\nint\tMyCoinsnN\t1500\nint\tNPersAvalablenN1\t1\nint\tNumnPersChoosenN\t1\n"
             + "int\tBootAvalablenN3\t1\nint\tNumBootChoosenN\t3\n");
         Lobby(dir);
         GameHost.Run("click MenuMainN.BtnSettingsnN", "click MenuMainN.LevelMusicnN -10", "click MenuMainN.BtnSettingsnN");
@@ -256,7 +247,7 @@ public class MenuJobsTests
     [Fact]
     public void WonMatchReportsCoinsAndWinsThatTheLobbyShows()
     {
-        Lobby(NewSave(QuestDone + "int\tNotShowManualnN\t1\nint\tMyCoinsnN\t200\n"));
+        Lobby(GameHost.NewSave(QuestDone + "int\tNotShowManualnN\t1\nint\tMyCoinsnN\t200\n"));
         WinPenalty();
         Assert.Equal("LobbynN", EngineLoop.ActiveScene);
         string boards = Printed("click LobbyButtonN.ShowTablenN");
@@ -270,7 +261,7 @@ public class MenuJobsTests
     public void LobbyKeepsTheChoicesMadeOutsideItUnsaved()
     {
         // The saved kick choice survives the lobby's save at start.
-        string dir = NewSave(QuestDone + "int\tNotShowManualnN\t1\nint\tHittButtonsnN\t1\n");
+        string dir = GameHost.NewSave(QuestDone + "int\tNotShowManualnN\t1\nint\tHittButtonsnN\t1\n");
         Lobby(dir);
         Assert.Equal(1, PlayerPrefs.GetInt("HittButtonsnN"));
         // The side camera chosen in the match is kept when the lobby loads again.

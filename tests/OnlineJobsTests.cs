@@ -218,10 +218,7 @@ public class OnlineJobsTests : IDisposable
 
     static string Save(params string[] ints)
     {
-        string dir = Path.Combine(Path.GetTempPath(), "online-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(dir);
-        File.WriteAllLines(Path.Combine(dir, "PlayerPrefs.txt"), ints.Append("TutonrIsEndN 1").Select(p => "int\t" + p.Replace(' ', '\t')));
-        return dir;
+        return GameHost.NewSave(string.Concat(ints.Append("TutonrIsEndN 1").Select(p => "int\t" + p.Replace(' ', '\t') + "\n")));
     }
 
     static string Until(Func<string> show, string text, double seconds)
