@@ -129,6 +129,7 @@ namespace FootBallnNHost
             fingers.Clear();
             Build();
             EngineLoop.LoadScene(StartScene);
+            Frame(FrameTime); // Unity runs the first frame, with every Start, before it takes a tap
             last = clock.Elapsed.TotalSeconds;
         }
 

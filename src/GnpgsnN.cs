@@ -238,6 +238,8 @@ namespace FootBallnN
                 {
                     GoogleNamenN = Social.localUser.userName;
                     SetOnLinenN(true);
+                    // The save is read at once, so a tap on the language screen goes on with it.
+                    Social.LoadFromCloud(SetNDatanN);
                 }
                 else
                 {
@@ -277,29 +279,33 @@ namespace FootBallnN
         }
 
         /// <summary>
-        /// Loads the cloud save into PlayerPrefs and StaticnN on a device with no save of its own (every
-        /// cloud save follows a local one, so a local save is never older); nothing saved yet leaves the
-        /// local state.
+        /// ChooseLangnN's request: the cloud save again (sign-in has read it), then its wait ends.
         /// </summary>
         public void GetnNDatan()
         {
             Social.LoadFromCloud((bool successn, byte[] ndatan) =>
             {
-                if (!successn)
-                {
-                    return;
-                }
-                if (ndatan != null && !PlayerPrefs.HasKey("MyCoinsnN"))
-                {
-                    foreach (string linen in Encoding.UTF8.GetString(ndatan).Split('\n'))
-                    {
-                        string[] keyn = linen.Split('=');
-                        PlayerPrefs.SetInt(keyn[0], int.Parse(keyn[1]));
-                    }
-                    StaticnN.GetUsenrMathNDatasn();
-                }
-                NDataIsGetnN = true;
+                SetNDatanN(successn, ndatan);
+                NDataIsGetnN |= successn;
             });
+        }
+
+        /// <summary>
+        /// Loads the cloud save into PlayerPrefs and StaticnN on a device with no save of its own (every
+        /// cloud save follows a local one, so a local save is never older); nothing saved yet leaves the
+        /// local state.
+        /// </summary>
+        void SetNDatanN(bool successn, byte[] ndatan)
+        {
+            if (successn && ndatan != null && !PlayerPrefs.HasKey("MyCoinsnN"))
+            {
+                foreach (string linen in Encoding.UTF8.GetString(ndatan).Split('\n'))
+                {
+                    string[] keyn = linen.Split('=');
+                    PlayerPrefs.SetInt(keyn[0], int.Parse(keyn[1]));
+                }
+                StaticnN.GetUsenrMathNDatasn();
+            }
         }
 
         public void ShowSelectUI()

@@ -74,6 +74,16 @@ public class MenuJobsTests
     [Fact]
     public void CloudSaveRestoresANewDeviceButNeverOverridesTheLocalSave()
     {
+        // A tap at once goes on with the cloud save that sign-in read, and the next save keeps it.
+        string tapped = GameHost.NewSave(cloud: "MyCoinsnN=4321\nNumGameAloneGoalnN=3\nTutonrIsEndN=1");
+        GameHost.Start("Tester", saveDir: tapped);
+        GameHost.Run("click ChooseLangnN.ChooseLangnN2");
+        Host.RunFrames(0.1f);
+        Assert.Contains("TextCanreerBtnN \"карьера\"", Screen());
+        Assert.Equal(3, StaticnN.NumGameAloneGoalnN);
+        GameHost.Run("click MenuMainN.BtnSettingsnN", "click MenuMainN.BackButtonN");
+        Assert.Contains("MyCoinsnN=4321", File.ReadAllText(Path.Combine(tapped, "cloud.dat")));
+
         // A new device: only the cloud save. The language screen asks for it 5 s after sign-in and goes on.
         string dir = GameHost.NewSave(cloud: "MyCoinsnN=7000\nNumGameAloneGoalnN=3\nNPersAvalablenN1=1\nTutonrIsEndN=1");
         GameHost.Start("Tester", saveDir: dir);
