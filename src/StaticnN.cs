@@ -155,12 +155,12 @@ namespace FootBallnN
 
         /// <summary>
         /// Whether to offer online play (MinionN in the lobby, n 0; MinionN2 after an offline match, n 1):
-        /// the caller allows it, players are in game on a reachable server and the player is not already on
-        /// the way online; never in the quest.
+        /// the caller allows it, others besides the player (whom the count includes) are in game on a reachable
+        /// server and the player is not already on the way online; never in the quest.
         /// </summary>
         public static bool OnlineMustShownN(bool MAsdchnN, int n)
         {
-            return MAsdchnN && CountGamenrInGamenN > 0 && !SenrveIsMissingnN && !GetInetMissingnN()
+            return MAsdchnN && CountGamenrInGamenN > 1 && !SenrveIsMissingnN && !GetInetMissingnN()
                 && !OnlineChoosenN && !AccenptInvitenN && (n == 0 || MondenN != 3);
         }
 

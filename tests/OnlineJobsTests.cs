@@ -88,11 +88,29 @@ public class OnlineJobsTests : IDisposable
         Assert.DoesNotContain("TextNamesn[0] \"Bob\"", alice.Run("wait 0.5", "show"));
         Assert.Contains("ExitFnromLobbyNamen; Bob", alice.Log);
 
+        // The owner on reds: team 1 in both lobbies and in the match, where Bob (index 0) hosts.
         alice.Run("click LobbyButtonN.inviten", "wait 1");
-        Join(alice);
+        Join(alice, true);
         alice.Run("click LobbyButtonN.GameFnriendBeginN");
-        Until(() => GameHost.Run("wait 0.5", "show"), "scene GamescnreenN", 10);
-        Assert.Contains("scene GamescnreenN", Until(() => alice.Run("wait 0.5", "show"), "scene GamescnreenN", 10));
+        Until(() => GameHost.Run("wait 0.5", "show"), "score 0 : 0", 30);
+        Until(() => alice.Run("wait 0.5", "show"), "score 0 : 0", 10);
+        Assert.Equal(0, GnpgsnN.instancen.ItMynN());
+        Assert.Contains("player 1 team 1", GameHost.Run("show"));
+        GameHost.Run(string.Format(Stick, 320).Split('|'));
+        alice.Run(string.Format(Stick, 30).Split('|'));
+        string bob = GameHost.Run("wait 1", "show"), owner = alice.Run("show");
+        for (int n = 0; n < 2; n++)
+            Assert.True(Math.Abs(At(bob, n).x + 5) > 2 && (At(bob, n) - At(owner, n)).magnitude < 0.6f, bob + "\n" + owner);
+    }
+
+    [Fact]
+    public void APlayerNotHeardFor10sIsForgottenAndMatchesNoOne()
+    {
+        Waiter("Alice");                                              // presses championship, then quits
+        Assert.Contains("Namen \"Alice\"", Lobby("Bob") + GameHost.Run("click MenuMainN.ChooseOnlinenN", "click LobbyButtonN.inviten", "wait 1", "show"));
+        Until(() => GameHost.Run("wait 0.5", "show"), "Players in game: 1", 15);
+        Assert.DoesNotContain("Alice", GameHost.Run("click LobbyButtonN.inviten", "wait 1", "show"));
+        Assert.Equal("LobbynN offline", Scene("click LobbyButtonN.findgamen", "wait 2"));
     }
 
     [Fact]
@@ -115,9 +133,11 @@ public class OnlineJobsTests : IDisposable
     [Fact]
     public void InvitationPopUpsYesLooksForAnOnlineMatchNoCloses()
     {
-        Assert.Contains("NPanelnRandomInvitenN", Lobby("Alice"));
-        Assert.DoesNotContain("NPanelnRandomInvitenN", GameHost.Run("click MinionN.NoBtnN", "show"));
+        // Only another player on the server brings the pop-up.
+        Assert.DoesNotContain("NPanelnRandomInvitenN", Lobby("Alice"));
         Waiter("Bob");
+        Assert.Contains("NPanelnRandomInvitenN", Lobby("Ann"));
+        Assert.DoesNotContain("NPanelnRandomInvitenN", GameHost.Run("click MinionN.NoBtnN", "show"));
         GameHost.Run("click MinionN.YesBtnN");
         Until(() => Scene("wait 0.5"), "GamescnreenN online", 10);
         Assert.Equal(1, GnpgsnN.instancen.ItMynN());
@@ -197,14 +217,17 @@ public class OnlineJobsTests : IDisposable
     }
 
     // The owner invites Bob (the list is open); Bob accepts and both lobbies show both names.
-    void Join(Player alice)
+    // Slot 0 (TextMyNamenN) and the even slots are team 0; TextNamesn[0] is slot 1, team 1.
+    void Join(Player alice, bool red = false)
     {
         alice.Run("toggle TextNameGamenrnN.ToggleGamenrNamen on Bob", "click LobbyButtonN.InviteChoosenN");
-        Until(() => GameHost.Run("wait 0.3", "show"), "TextNumMessagenN \"1\"", 10);
+        if (red) alice.Run("click LobbyButtonN.ButtonChooseComandN2");
+        Until(() => GameHost.Run("wait 0.3", "show"), "TextNumMessagenN \"" + (red ? 2 : 1) + "\"", 10);   // reds invite again
         Assert.Contains("TextNameInvitenrN \"Alice\"", GameHost.Run("click InvitesnN.BtnMessagenN", "show"));
         GameHost.Run("click InvitesnN.AcceptFromInboxnN");
-        Assert.Contains("TextNamesn[0] \"You\"", Until(() => GameHost.Run("wait 0.3", "show"), "TextMyNamenN \"Alice\"", 10));
-        Until(() => alice.Run("wait 0.3", "show"), "TextNamesn[0] \"Bob\"", 10);
+        string[] slots = red ? new[] { "You", "Alice", "Bob", "You" } : new[] { "Alice", "You", "You", "Bob" };
+        Assert.Contains("TextNamesn[0] \"" + slots[1] + "\"", Until(() => GameHost.Run("wait 0.3", "show"), "TextMyNamenN \"" + slots[0] + "\"", 10));
+        Assert.Contains("TextNamesn[0] \"" + slots[3] + "\"", Until(() => alice.Run("wait 0.3", "show"), "TextMyNamenN \"" + slots[2] + "\"", 10));
     }
 
     Udp Waiter(string name)

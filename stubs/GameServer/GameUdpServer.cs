@@ -24,11 +24,12 @@ namespace GameServer
             public Room Room;
             public bool Answered3 = true;
             public bool InMatch;
+            public long Heard;           // when it last sent anything, on the server's clock
         }
 
         class Room
         {
-            public List<Player> Members = new List<Player>();   // index 0 is the owner and host
+            public List<Player> Members = new List<Player>();   // in join order: index 0 is the owner
             public int OwnerTeam;
             public bool WaitsForMatch;
             public int PingTag;
@@ -94,9 +95,11 @@ namespace GameServer
                 if (clock.ElapsedMilliseconds - lastResend > 1000)
                 {
                     lastResend = clock.ElapsedMilliseconds;
-                    foreach (Player p in players.Values)
+                    foreach (Player p in new List<Player>(players.Values))
                     {
-                        if (!p.Answered3)
+                        if (clock.ElapsedMilliseconds - p.Heard > 10000)
+                            Forget(p);          // quit without a word: as if it had sent -23
+                        else if (!p.Answered3)
                             SendTask3(p);
                     }
                 }
@@ -107,6 +110,9 @@ namespace GameServer
         {
             if (data.Length < 4 || BitConverter.ToInt32(data, 0) != Marker)
                 return;
+            Player p;
+            if (players.TryGetValue(from, out p))
+                p.Heard = clock.ElapsedMilliseconds;
             if (data.Length == 4)
             {
                 socket.SendTo(data, from);              // server search: the marker comes back
@@ -123,8 +129,6 @@ namespace GameServer
             if (data.Length < 16)
                 return;
             int task = BitConverter.ToInt32(data, 8);
-            Player p;
-            players.TryGetValue(from, out p);
             if (p == null && task != -25)
                 return;
             if (task < 0)
@@ -137,6 +141,7 @@ namespace GameServer
                     {
                         p = new Player();
                         p.EndPoint = from;
+                        p.Heard = clock.ElapsedMilliseconds;
                         players[from] = p;
                     }
                     p.Name = Text(data, 16, data.Length - 16);
@@ -241,10 +246,7 @@ namespace GameServer
                     p.Answered3 = true;
                     break;
                 case -23:
-                    waiting.Remove(p);
-                    if (p.Room != null)
-                        Leave(p);
-                    players.Remove(from);
+                    Forget(p);
                     break;
                 case 1:
                 case 2:
@@ -264,7 +266,7 @@ namespace GameServer
             Room room = p.Room;
             if (room == null)
                 return;
-            Player host = room.Members[0];
+            Player host = Order(room)[0];
             if (p != host && (task == 1 || task == 2 || task == 13))
             {
                 if (task == 1)
@@ -311,7 +313,7 @@ namespace GameServer
 
         void StartMatch(Room room)
         {
-            Console.WriteLine("match of " + room.Members.Count + ", host " + room.Members[0].Name);
+            Console.WriteLine("match of " + room.Members.Count + ", host " + Order(room)[0].Name);
             room.WaitsForMatch = true;
             foreach (Player m in room.Members)
             {
@@ -321,13 +323,23 @@ namespace GameServer
             }
         }
 
+        // The match order, which the rosters show too: the owner at index OwnerTeam (its team is its index
+        // % 2), the others in join order in the other indexes; index 0 is the host.
+        static List<Player> Order(Room room)
+        {
+            List<Player> order = room.Members.GetRange(1, room.Members.Count - 1);
+            order.Insert(Math.Min(room.OwnerTeam, order.Count), room.Members[0]);
+            return order;
+        }
+
         // Task 3: [players][this player's index], then per player [boot, ball as 2 bytes each][int L][name].
         void SendTask3(Player p)
         {
+            List<Player> order = Order(p.Room);
             List<byte> body = new List<byte>();
-            body.AddRange(BitConverter.GetBytes(p.Room.Members.Count));
-            body.AddRange(BitConverter.GetBytes(p.Room.Members.IndexOf(p)));
-            foreach (Player m in p.Room.Members)
+            body.AddRange(BitConverter.GetBytes(order.Count));
+            body.AddRange(BitConverter.GetBytes(order.IndexOf(p)));
+            foreach (Player m in order)
             {
                 body.AddRange(BitConverter.GetBytes((short)m.Boot));
                 body.AddRange(BitConverter.GetBytes((short)m.Pers));
@@ -336,17 +348,26 @@ namespace GameServer
             Send(p, Packet(3, body));
         }
 
-        // Roster -11: [team][int L][name] per player; teams alternate from the owner's.
+        // Roster -11: [team][int L][name] per player in the match order.
         void SendRosters(Room room)
         {
+            List<Player> order = Order(room);
             List<byte> body = new List<byte>();
-            for (int i = 0; i < room.Members.Count; i++)
+            for (int i = 0; i < order.Count; i++)
             {
-                body.AddRange(BitConverter.GetBytes((room.OwnerTeam + i) % 2));
-                body.AddRange(Str(room.Members[i].Name));
+                body.AddRange(BitConverter.GetBytes(i % 2));
+                body.AddRange(Str(order[i].Name));
             }
             foreach (Player m in room.Members)
                 Send(m, Packet(-11, body));
+        }
+
+        void Forget(Player p)
+        {
+            waiting.Remove(p);
+            if (p.Room != null)
+                Leave(p);
+            players.Remove(p.EndPoint);
         }
 
         void Leave(Player p)
