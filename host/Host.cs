@@ -55,7 +55,7 @@ namespace FootBallnNHost
             { "TextNamesn", 7 }, // LobbyButtonN: slots 1..7 at [n - 1]
         };
 
-        // What lies inside a panel of the menu, as the code opens and closes them together.
+        // What lies inside a panel of each scene, as the code opens and closes them together.
         static readonly Dictionary<string, Dictionary<string, string[]>> Panels = new Dictionary<string, Dictionary<string, string[]>>
         {
             { "LobbynN", new Dictionary<string, string[]> {
@@ -70,11 +70,45 @@ namespace FootBallnNHost
                 { "NPanelStateChamnpionN", new[] { "CanptionChooseMondenN", "TextClassicBtnN", "TextEachGateBtnN", "TextAllVsAllBtnN", "TextNPenaltyBtnN" } },
                 { "NPanelInfoMondenN", new[] { "TextInfoMondenN", "TextContinuenN" } },
                 { "NPanelEndScnreenN", new[] { "NPanelVsnN", "CanptionMAIN", "ImageCanptionN2", "NumGamenN", "TextEnemyNamen", "TextNameMyComandN", "TextCastWinN" } },
-                { "NpanelLobbynN", new[] { "NPanelEnteNamen", "NPanelKindOnlineN" } },
+                { "NpanelLobbynN", new[] { "NPanelEnteNamen", "NPanelKindOnlineN", "NPanelWaitConnectnN", "NPanelInvitenN", "NPanelChooseComandN", "NPanelExitOwnerN" } },
                 { "NPanelEnteNamen", new[] { "TextCanptionNamen", "Namen" } },
                 { "NPanelZagnruznN", new[] { "TextZagnruznN" } },
                 { "NPanelBuynN", new[] { "CanptionNPanelBuynN" } },
                 { "BtnTextCoinN", new[] { "TextCoinN" } },
+                { "NPanelKindOnlineN", new[] { "TextFindgamenN", "TextInvitenN" } },
+                { "NPanelWaitConnectnN", new[] { "TxtConnectToSenrvenN", "TextExitBtnN", "TextMyNamenN", "TextNamesn[0]", "TextNamesn[1]", "TextNamesn[2]", "TextNamesn[3]",
+                    "TextNamesn[4]", "TextNamesn[5]", "TextNamesn[6]", "MyGnpgsIconN", "BtnBeginMatchnN", "ChatMessagenN" } },
+                { "BtnBeginMatchnN", new[] { "TextBeginMatchnN" } },
+                { "NPanelInvitenN", new[] { "TextChooseGamenrN", "TextBtnInNetnN", "TextBtnNoLongGamenN", "TextBtnInvitenN", "BtnInNetnN", "BtnNoLongGamenN", "BtnInvitenN",
+                    "BtnSendMessagenN", "NPanelNamesn", "scrollbanr", "TextWaitGamenrsnN" } },
+                { "NPanelChooseComandN", new[] { "TextChooseComandN", "TextComandN1", "TextComandN2" } },
+                { "NPanelExitOwnerN", new[] { "TextExitOwnerN" } },
+                { "FonTextCountGamenrInGamenN", new[] { "TextCountGamenrInGamenN" } },
+                { "NPanelnRandomInvitenN", new[] { "TextSentencenN", "TextYesBtnN", "TextNoBtnN" } },
+                { "NPanelGetInvitenN", new[] { "TextInvInfonN", "TextNameInvitenrN", "YesBtnN", "NoBtnN", "OkBtnN" } },
+                { "YesBtnN", new[] { "YesButtonN" } },
+                { "NoBtnN", new[] { "NoButtonN" } },
+                { "NPanelNotInetnN", new[] { "TextInetNotn" } },
+            } },
+            { "GamescnreenN", new Dictionary<string, string[]> {
+                { "NPanelInfoMathnN", new[] { "CamandNamen1", "CamandNamen2", "TextNPrizen", "ImageCmndN2" } },
+                { "NPanelInfoNPenaltyn", new[] { "TextInfoTasknN", "OkButtonBgnN" } },
+                { "PanelNamesn", new[] { "TextNamesn[0]", "TextNamesn[1]", "TextNamesn[2]", "TextNamesn[3]", "TextNamesn[4]", "TextNamesn[5]", "TextNamesn[6]", "TextNamesn[7]" } },
+                { "BtnCamNextnN", new[] { "TextNewCamenran" } },
+                { "BtnActCamnN", new[] { "TextSetCamnNpersn" } },
+                { "PanelWinN", new[] { "TextWinN", "TextCoinN", "TextInfoWinN", "TextNextButtonN", "TextCountGollsnN" } },
+                { "PanelBestWinersnN", new[] { "TextWinersnN", "TextCountGollsnN1", "TextCountGollsnN2", "TextCountGollsnN3" } },
+                { "PanelLosenN", new[] { "TextLosenN", "TextInfoLosenN", "TextBtnLosenN" } },
+                { "NPanelQuitMathnN", new[] { "TextCanption", "TextInfonN", "TextYesnN", "TextNon" } },
+                { "NPanelnRandomInvitenN", new[] { "TextSentencenN", "TextYesBtnN", "TextNoBtnN" } },
+                { "NPanelNotInetnN", new[] { "TextInetNotn" } },
+            } },
+            { "ChooseBallTextunren", new Dictionary<string, string[]> {
+                { "NPaneln", new[] { "CanptionNPaneln" } },
+                { "BuyBTNn", new[] { "BuyTextnN" } },
+            } },
+            { "ChooseBallnN", new Dictionary<string, string[]> {
+                { "NPaneln", new[] { "CanptionNPaneln" } },
             } },
         };
 
@@ -82,7 +116,7 @@ namespace FootBallnNHost
         // pop-up only on its own condition).
         static readonly Dictionary<string, string[]> Hidden = new Dictionary<string, string[]>
         {
-            { "LobbynN", new[] { "NPanelContnrolnN", "NPanelBuynN", "NPanelnRandomInvitenN" } },
+            { "LobbynN", new[] { "NPanelContnrolnN", "NPanelBuynN", "NPanelnRandomInvitenN", "NPanelKindOnlineN" } },
             { "GamescnreenN", new[] { "NPanelnRandomInvitenN" } },
         };
 

@@ -77,6 +77,7 @@ public class MatchJobsTests
     {
         GameScnreenN g = Match("BtnClassicMondenN");
         Assert.Contains("TextMathNamen \"Match 1\"\nTextNPrizen \"Win 500\"", Show("TextMathNamen", "TextNPrizen"));
+        Assert.Equal("", Show("TextWinN", "TextLosenN", "TextCanption")); // no win, loss or quit panel at kickoff
         var count = new List<string>();
         for (float t = 0; t < 15 && !g.GetMathIsBeginN(); t += 0.05f)
         {

@@ -69,6 +69,9 @@ public class MenuJobsTests
         Host.RunFrames(0.1f);
         Assert.Equal("LobbynN", EngineLoop.ActiveScene);
         Assert.Contains("TextCanreerBtnN \"карьера\"", Screen());
+        // Only the first screen's texts: no pop-up, online tab or invitation until the code opens them.
+        Assert.Equal(new[] { "TextAchivnN", "TextTblnN", "TextCanreerBtnN", "TextOnlineBtnN", "TextStonrenN", "TextGamenN", "TextQestnN", "TextCreateTeamnN", "TextEstamateGamenN" },
+            Screen().Where(l => l.Contains('"')).Select(l => l.Split(' ')[0]));
     }
 
     [Fact]
@@ -220,7 +223,9 @@ public class MenuJobsTests
             + "int\tBootAvalablenN3\t1\nint\tNumBootChoosenN\t3\n");
         Lobby(dir);
         GameHost.Run("click MenuMainN.BtnSettingsnN", "click MenuMainN.LevelMusicnN -10", "click MenuMainN.BtnSettingsnN");
-        GameHost.Run("click MenuMainN.ChooseOnlinenN", "type MenuMainN.Namen Ann", "click MenuMainN.EnteNamen", "click MenuMainN.BackButtonN");
+        GameHost.Run("click MenuMainN.ChooseOnlinenN", "click MenuMainN.EnteNamen"); // no name typed: the name panel stays alone
+        Assert.Equal(new[] { "NPanelEnteNamen" }, Screen().Where(l => l.StartsWith("NPanelEnteNamen") || l.StartsWith("NPanelKindOnlineN")));
+        GameHost.Run("type MenuMainN.Namen Ann", "click MenuMainN.EnteNamen", "click MenuMainN.BackButtonN");
         WinPenalty();
 
         Lobby(dir);

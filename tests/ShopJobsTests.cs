@@ -50,6 +50,7 @@ public class ShopJobsTests
         string screen = Drag(800, 600);
         Assert.Contains("BallNamenN \"Standard\"\n", screen);
         Assert.Contains("BuyTextnN \"1000\"", screen);
+        Assert.DoesNotContain("Not enough Coins", screen);
 
         screen = Tap("ChooseBallTextunrenN.ChooseThisnNPersn");
         Assert.Contains("BuyTextnN \"Selected\"", screen);
@@ -80,6 +81,7 @@ public class ShopJobsTests
         string screen = Tap("ChooseBallTextunrenN.SceneBootsnN");
         Assert.Contains("CanptionMainN \"Boots\"", screen);
         Assert.Contains("BallNamenN \"Genien\"", screen);
+        Assert.DoesNotContain("Not enough Coins", screen);
 
         Assert.Contains("BuyTextnN \"500\"", Drag(800, 600));
         screen = Tap("ChooseBallSvetnN.ChooseThisBootnN");
