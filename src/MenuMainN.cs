@@ -312,9 +312,8 @@ namespace FootBallnN
         {
             TextnNPercentn.text = "" + StaticnN.MusicLevelsnN + "%";
             // Rebuilds the percent from the stored zoom rather than from ScaleCamnN. ZoomScalenN
-            // 1.5 gives (int)150 / 3 = 50. Float error can truncate to one less, such as 149 / 3 =
-            // 49.
-            int sceil = (int)(StaticnN.ZoomScalenN * 100) / 3;
+            // 1.5 gives 150 / 3 = 50.
+            int sceil = Mathf.RoundToInt(StaticnN.ZoomScalenN * 100 / 3);
             TextnNPercentScalenN.text = "" + sceil + "%";
             OffOnSoundN(StaticnN.SoundOnN);
             OffOnConerN(StaticnN.NDefaultConerCamSavenN);

@@ -222,7 +222,8 @@ public class MenuJobsTests
         string dir = GameHost.NewSave(QuestDone + "int\tNotShowManualnN\t1\nint\tMyCoinsnN\t1500\nint\tNPersAvalablenN1\t1\nint\tNumnPersChoosenN\t1\n"
             + "int\tBootAvalablenN3\t1\nint\tNumBootChoosenN\t3\n");
         Lobby(dir);
-        GameHost.Run("click MenuMainN.BtnSettingsnN", "click MenuMainN.LevelMusicnN -10", "click MenuMainN.BtnSettingsnN");
+        GameHost.Run("click MenuMainN.BtnSettingsnN", "click MenuMainN.LevelMusicnN -10", "click MenuMainN.OffOnConerN true", "click MenuMainN.ScaleCamChangenN 10",
+            "click MenuMainN.ScaleCamChangenN 10", "click MenuMainN.BtnSettingsnN");
         GameHost.Run("click MenuMainN.ChooseOnlinenN", "click MenuMainN.EnteNamen"); // no name typed: the name panel stays alone
         Assert.Equal(new[] { "NPanelEnteNamen" }, Screen().Where(l => l.StartsWith("NPanelEnteNamen") || l.StartsWith("NPanelKindOnlineN")));
         GameHost.Run("type MenuMainN.Namen Ann", "click MenuMainN.EnteNamen", "click MenuMainN.BackButtonN");
@@ -235,6 +236,7 @@ public class MenuJobsTests
         Assert.Equal(1, StaticnN.NumnPersChoosenN);
         Assert.Equal(3, StaticnN.NumBootChoosenN);
         Assert.Equal(40, StaticnN.MusicLevelsnN);
+        Assert.Contains("TextnNPercentScalenN \"70%\"", GameHost.Run("click MenuMainN.BtnSettingsnN", "show").Split('\n'));
         Assert.Equal("Ann", StaticnN.Namen);
         Assert.True(StaticnN.NameIsGetnN);
 
