@@ -2517,9 +2517,9 @@ namespace FootBallnN
 					{
 						analitickn.TutonrIsEndN2();
 						StaticnN.MyCoinsnN += 5000;
+						StaticnN.TutonrIsEndN2 = true;
 						StaticnN.SavenN();
 						GnpgsnN.instancen.SaveGamenN();
-						StaticnN.TutonrIsEndN2 = true;
 					}
 				}
 				else if (TaskNumn == 13)

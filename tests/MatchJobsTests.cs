@@ -294,6 +294,7 @@ public class MatchJobsTests
             Until(() => Show("TextInfoTasknN").Length > 0, 2); // the hint types: the quest runs
             for (int task = 1; task <= 10; task++) GameScnreenN.instancen.TaskIsSolvenN(task);
             Until(() => GameScnreenN.instancen.GetTaskNumn() == 11, 2);
+            Assert.Equal(1, PlayerPrefs.GetInt("TutonrIsEndN2")); // saved with the gift: a game left on this last hint is not paid again
             GameHost.Run("click GameScnreenN.CloseInfonN");
             Scene("LobbynN");
             Assert.Equal(5000, PlayerPrefs.GetInt("MyCoinsnN"));
