@@ -92,7 +92,7 @@ namespace FootBallnNHost
             } },
             { "GamescnreenN", new Dictionary<string, string[]> {
                 { "NPanelInfoMathnN", new[] { "CamandNamen1", "CamandNamen2", "TextNPrizen", "ImageCmndN2" } },
-                { "NPanelInfoNPenaltyn", new[] { "TextInfoTasknN", "OkButtonBgnN" } },
+                { "NPanelInfoNPenaltyn", new[] { "TextTasknN", "TextInfoTasknN", "OkButtonBgnN" } },
                 { "PanelNamesn", new[] { "TextNamesn[0]", "TextNamesn[1]", "TextNamesn[2]", "TextNamesn[3]", "TextNamesn[4]", "TextNamesn[5]", "TextNamesn[6]", "TextNamesn[7]" } },
                 { "BtnCamNextnN", new[] { "TextNewCamenran" } },
                 { "BtnActCamnN", new[] { "TextSetCamnNpersn" } },

@@ -159,11 +159,13 @@ public class MatchJobsTests
         Assert.Equal(2, PlayerPrefs.GetInt("NumGameNPenaltynN"));
     }
 
-    // Waits for the next task's hint to be typed in full, then closes it with OK.
-    static void NextHint()
+    // Waits for the next task's hint to be typed in full, then closes it with OK; gives back its caption.
+    static string NextHint()
     {
         Until(() => Show("OkButtonBgnN").Length > 0, 8);
+        string caption = Show("TextTasknN");
         GameHost.Run("click GameScnreenN.CloseInfonN", "wait 0.05");
+        return caption;
     }
 
     [Fact]
@@ -184,8 +186,7 @@ public class MatchJobsTests
         GameHost.Run("touch 173 173 began", "wait 0.05", "touch 173 280 moved"); // 1: run to the opponent
         Until(() => g.GetTaskNumn() == 2, 3);
         GameHost.Run("touch 173 280 ended");
-        Assert.Equal("TextTasknN \"Control 2/3\"", Show("TextTasknN"));
-        NextHint();
+        Assert.Equal("TextTasknN \"Control 2/3\"", NextHint());
         GameHost.Run("touch 1010 150 began", "wait 0.05", "touch 1010 150 ended"); // 2: kick
         Until(() => g.GetTaskNumn() == 3, 1);
         Assert.Equal(3, g.GetTaskNumn());
@@ -194,8 +195,7 @@ public class MatchJobsTests
         Assert.Equal(3, g.GetTaskNumn());
         GameHost.Run("touch 700 150 began", "wait 0.05", "touch 700 150 ended"); // but the left of the button
         Until(() => g.GetTaskNumn() == 14, 1);
-        Assert.Equal("TextTasknN \"Control 3/3\"", Show("TextTasknN"));
-        NextHint();
+        Assert.Equal("TextTasknN \"Control 3/3\"", NextHint());
         Scene("LobbynN");
         Assert.Equal(1, PlayerPrefs.GetInt("TutonrIsEndN"));
         Assert.Equal(0, PlayerPrefs.GetInt("MyCoinsnN")); // the gift is the full quest's
