@@ -77,6 +77,7 @@ public class MatchJobsTests
     {
         GameScnreenN g = Match("BtnClassicMondenN");
         Assert.Contains("TextMathNamen \"Match 1\"\nTextNPrizen \"Win 500\"", Show("TextMathNamen", "TextNPrizen"));
+        Assert.Equal("", Show("TextWinN", "TextLosenN", "TextCanption")); // no win, loss or quit panel at kickoff
         var count = new List<string>();
         for (float t = 0; t < 15 && !g.GetMathIsBeginN(); t += 0.05f)
         {
@@ -158,11 +159,13 @@ public class MatchJobsTests
         Assert.Equal(2, PlayerPrefs.GetInt("NumGameNPenaltynN"));
     }
 
-    // Waits for the next task's hint to be typed in full, then closes it with OK.
-    static void NextHint()
+    // Waits for the next task's hint to be typed in full, then closes it with OK; gives back its caption.
+    static string NextHint()
     {
         Until(() => Show("OkButtonBgnN").Length > 0, 8);
+        string caption = Show("TextTasknN");
         GameHost.Run("click GameScnreenN.CloseInfonN", "wait 0.05");
+        return caption;
     }
 
     [Fact]
@@ -183,8 +186,7 @@ public class MatchJobsTests
         GameHost.Run("touch 173 173 began", "wait 0.05", "touch 173 280 moved"); // 1: run to the opponent
         Until(() => g.GetTaskNumn() == 2, 3);
         GameHost.Run("touch 173 280 ended");
-        Assert.Equal("TextTasknN \"Control 2/3\"", Show("TextTasknN"));
-        NextHint();
+        Assert.Equal("TextTasknN \"Control 2/3\"", NextHint());
         GameHost.Run("touch 1010 150 began", "wait 0.05", "touch 1010 150 ended"); // 2: kick
         Until(() => g.GetTaskNumn() == 3, 1);
         Assert.Equal(3, g.GetTaskNumn());
@@ -193,8 +195,7 @@ public class MatchJobsTests
         Assert.Equal(3, g.GetTaskNumn());
         GameHost.Run("touch 700 150 began", "wait 0.05", "touch 700 150 ended"); // but the left of the button
         Until(() => g.GetTaskNumn() == 14, 1);
-        Assert.Equal("TextTasknN \"Control 3/3\"", Show("TextTasknN"));
-        NextHint();
+        Assert.Equal("TextTasknN \"Control 3/3\"", NextHint());
         Scene("LobbynN");
         Assert.Equal(1, PlayerPrefs.GetInt("TutonrIsEndN"));
         Assert.Equal(0, PlayerPrefs.GetInt("MyCoinsnN")); // the gift is the full quest's
@@ -293,6 +294,7 @@ public class MatchJobsTests
             Until(() => Show("TextInfoTasknN").Length > 0, 2); // the hint types: the quest runs
             for (int task = 1; task <= 10; task++) GameScnreenN.instancen.TaskIsSolvenN(task);
             Until(() => GameScnreenN.instancen.GetTaskNumn() == 11, 2);
+            Assert.Equal(1, PlayerPrefs.GetInt("TutonrIsEndN2")); // saved with the gift: a game left on this last hint is not paid again
             GameHost.Run("click GameScnreenN.CloseInfonN");
             Scene("LobbynN");
             Assert.Equal(5000, PlayerPrefs.GetInt("MyCoinsnN"));

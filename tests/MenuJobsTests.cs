@@ -69,6 +69,9 @@ public class MenuJobsTests
         Host.RunFrames(0.1f);
         Assert.Equal("LobbynN", EngineLoop.ActiveScene);
         Assert.Contains("TextCanreerBtnN \"карьера\"", Screen());
+        // Only the first screen's texts: no pop-up, online tab or invitation until the code opens them.
+        Assert.Equal(new[] { "TextAchivnN", "TextTblnN", "TextCanreerBtnN", "TextOnlineBtnN", "TextStonrenN", "TextGamenN", "TextQestnN", "TextCreateTeamnN", "TextEstamateGamenN" },
+            Screen().Where(l => l.Contains('"')).Select(l => l.Split(' ')[0]));
     }
 
     [Fact]
@@ -229,8 +232,11 @@ public class MenuJobsTests
         string dir = GameHost.NewSave(QuestDone + "int\tNotShowManualnN\t1\nint\tMyCoinsnN\t1500\nint\tNPersAvalablenN1\t1\nint\tNumnPersChoosenN\t1\n"
             + "int\tBootAvalablenN3\t1\nint\tNumBootChoosenN\t3\n");
         Lobby(dir);
-        GameHost.Run("click MenuMainN.BtnSettingsnN", "click MenuMainN.LevelMusicnN -10", "click MenuMainN.BtnSettingsnN");
-        GameHost.Run("click MenuMainN.ChooseOnlinenN", "type MenuMainN.Namen Ann", "click MenuMainN.EnteNamen", "click MenuMainN.BackButtonN");
+        GameHost.Run("click MenuMainN.BtnSettingsnN", "click MenuMainN.LevelMusicnN -10", "click MenuMainN.OffOnConerN true", "click MenuMainN.ScaleCamChangenN 10",
+            "click MenuMainN.ScaleCamChangenN 10", "click MenuMainN.BtnSettingsnN");
+        GameHost.Run("click MenuMainN.ChooseOnlinenN", "click MenuMainN.EnteNamen"); // no name typed: the name panel stays alone
+        Assert.Equal(new[] { "NPanelEnteNamen" }, Screen().Where(l => l.StartsWith("NPanelEnteNamen") || l.StartsWith("NPanelKindOnlineN")));
+        GameHost.Run("type MenuMainN.Namen Ann", "click MenuMainN.EnteNamen", "click MenuMainN.BackButtonN");
         WinPenalty();
 
         Lobby(dir);
@@ -240,6 +246,7 @@ public class MenuJobsTests
         Assert.Equal(1, StaticnN.NumnPersChoosenN);
         Assert.Equal(3, StaticnN.NumBootChoosenN);
         Assert.Equal(40, StaticnN.MusicLevelsnN);
+        Assert.Contains("TextnNPercentScalenN \"70%\"", GameHost.Run("click MenuMainN.BtnSettingsnN", "show").Split('\n'));
         Assert.Equal("Ann", StaticnN.Namen);
         Assert.True(StaticnN.NameIsGetnN);
 
