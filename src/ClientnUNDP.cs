@@ -275,29 +275,38 @@ namespace FootBallnN
 
         public void SendAsknowInvitenN()
         {
-            messagen();
-            executenPacksnN.SendInLobbynN((int)ConstnN.AnsInviteMessagen, _updateMessage, MyGoogleNamen);
-            byte[] data = _updateMessage.ToArray();
+            lock (lockn)
+            {
+                messagen();
+                executenPacksnN.SendInLobbynN((int)ConstnN.AnsInviteMessagen, _updateMessage, MyGoogleNamen);
+                byte[] data = _updateMessage.ToArray();
 
-            SendToSenrvenN(data);
+                SendToSenrvenN(data);
+            }
         }
 
         public void SendAsknowAcceptInvitenN()
         {
-            messagen();
-            executenPacksnN.SendInLobbynN((int)ConstnN.AcceptInvteInLobbyN, _updateMessage, MyGoogleNamen);
-            byte[] data = _updateMessage.ToArray();
+            lock (lockn)
+            {
+                messagen();
+                executenPacksnN.SendInLobbynN((int)ConstnN.AcceptInvteInLobbyN, _updateMessage, MyGoogleNamen);
+                byte[] data = _updateMessage.ToArray();
 
-            SendToSenrvenN(data);
+                SendToSenrvenN(data);
+            }
         }
 
         public void SendGiveMyNamesInLobbynN()
         {
-            messagen();
-            executenPacksnN.SendInLobbynN((int)ConstnN.AnsInviteMessagen, _updateMessage, MyGoogleNamen);
-            byte[] data = _updateMessage.ToArray();
+            lock (lockn)
+            {
+                messagen();
+                executenPacksnN.SendInLobbynN((int)ConstnN.AnsInviteMessagen, _updateMessage, MyGoogleNamen);
+                byte[] data = _updateMessage.ToArray();
 
-            SendToSenrvenN(data);
+                SendToSenrvenN(data);
+            }
         }
 
         public void SendMyNamenN()
@@ -307,7 +316,7 @@ namespace FootBallnN
                 if(MyGoogleNamen == null || MyGoogleNamen.Length == 0)
                     MyGoogleNamen = GnpgsnN.instancen.GetMyNamen();
 
-                if (MyGoogleNamen.Length > 12)
+                if (MyGoogleNamen != null && MyGoogleNamen.Length > 12)
                     MyGoogleNamen = MyGoogleNamen.Substring(0, 12);
 
                 if (MyGoogleNamen != null && MyGoogleNamen.Length > 0)

@@ -31,7 +31,7 @@ namespace FootBallnN
         public void ConpyBytenN(byte[]ndatafnromn, int CountnReciveBytesnN)
         {
             TwoInOnenN = 0;
-            if (CountnReciveBytesnN <= ndatan.Length)
+            if (CountnReciveBytesnN <= ndatan.Length - LastCountnNReciveBytesnN)
             {
                 Array.Copy(ndatafnromn, 0, ndatan, LastCountnNReciveBytesnN, CountnReciveBytesnN);
             }
@@ -83,12 +83,12 @@ namespace FootBallnN
         {
             if (CountnReciveBytesnN <= ndatan.Length)
             {
-                Array.Copy(ndatafnromn, 0, ndatan, 0, CountnReciveBytesnN);
+                Array.Copy(ndatafnromn, ndatafnrombgn, ndatan, 0, CountnReciveBytesnN);
             }
             else
             {
                 TwoInOnenN = ndatan.Length;
-                Array.Copy(ndatafnromn, 0, ndatan, 0, TwoInOnenN);
+                Array.Copy(ndatafnromn, ndatafnrombgn, ndatan, 0, TwoInOnenN);
             }
 
             LastCountnNReciveBytesnN += CountnReciveBytesnN;
@@ -147,8 +147,8 @@ namespace FootBallnN
                 }
             }
 
-            int TViferN = LastCountnNReciveBytesnN - numberN;// в байт массиве
-            PacketIsWaitLegthnN = PacketIsWaitLegthnN2;
+            int TViferN = CountnReciveBytesnN - numberN;// в байт массиве
+            PacketIsWaitLegthnN = numberN;
             ndatan = null;
             ndatan = new byte[numberN];
 

@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using FootBallnN;
 using FootBallnNHost;
 using UnityEngine;
@@ -96,8 +99,42 @@ public class LobbyPacketsTests
         Assert.True(gnpgs.MustSetExitOwnerNameTextnN);
     }
 
-    // A server packet: marker, length, task, this client's next number, then ints and UTF-16 strings.
+    // A packet split over two datagrams, the second carrying the next packet too, then two packets of unequal
+    // length in one datagram: the packet after each still reaches the lobby through the client's Listen thread.
+    [Fact]
+    public void PacketsSplitOrJoinedInDatagramsLetTheNextOneThrough()
+    {
+        using (var server = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+        {
+            server.Client.ReceiveTimeout = 10000;
+            GameHost.Start("Tester", ((IPEndPoint)server.Client.LocalEndPoint).Port, GameHost.NewSave("int\tTutonrIsEndN\t1\n"));
+            GameHost.Run("click ChooseLangnN.ChooseLangnN1");
+            // The server search's pings come back; the first other datagram is the sign-in, from the client's socket.
+            IPEndPoint client = null;
+            for (byte[] d; (d = server.Receive(ref client)).Length == 4; ) server.Send(d, 4, client);
+            Action<byte[]> send = d => server.Send(d, d.Length, client);
+
+            byte[] chat = Packet((int)ConstnN.ChatMessagenN, "hello there");
+            send(chat.Take(20).ToArray());
+            send(chat.Skip(20).Concat(Packet(-17, 0)).ToArray());
+            send(Packet(-14, 6, "Dan"));
+            Assert.True(SpinWait.SpinUntil(() => StaticnN.NameInvitenrN == "Dan", 5000));
+
+            send(Packet(-17, 0).Concat(Packet((int)ConstnN.ChatMessagenN, "hey")).ToArray());
+            send(Packet(-14, 6, "Eve"));
+            Assert.True(SpinWait.SpinUntil(() => StaticnN.NameInvitenrN == "Eve", 5000));
+        }
+    }
+
     void Receive(int task, params object[] body)
+    {
+        byte[] data = Packet(task, body);
+        packn.CnreateMassivenN(data, data.Length, data.Length);
+        execute.GetInLobbynN(packn.GetndataExecutnN());
+    }
+
+    // A server packet: marker, length, task, this client's next number, then ints and UTF-16 strings.
+    byte[] Packet(int task, params object[] body)
     {
         var bodyn = new List<byte>();
         foreach (object o in body)
@@ -110,8 +147,7 @@ public class LobbyPacketsTests
         data.AddRange(BitConverter.GetBytes(task));
         data.AddRange(BitConverter.GetBytes(++numbern));
         data.AddRange(bodyn);
-        packn.CnreateMassivenN(data.ToArray(), data.Count, data.Count);
-        execute.GetInLobbynN(packn.GetndataExecutnN());
+        return data.ToArray();
     }
 
     static string[] Toggles()
