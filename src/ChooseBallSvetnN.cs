@@ -157,15 +157,17 @@ namespace FootBallnN
             {
 
                 NRotGameObjectn.transform.RotateAround(NRotGameObjectn.transform.position, NRotGameObjectn.transform.up, -75 * Time.deltaTime);
+                // The first drag goes on from the angle the spin has reached.
+                manageInputn.YNRotOfnNPersnBefonN = NRotGameObjectn.transform.eulerAngles.y;
             }
             // When the input helper reports a rotate drag, auto spin stops for the rest of the
             // scene, because NRotateNotn is never reset.
             if (manageInputn.NRotatenNPersn(-502))
             {
                 NRotateNotn = true;
-                // The drag offset is added to the quaternion's y component, not to Euler angles.
-                NRotGameObjectn.transform.rotation = Quaternion.Euler(NRotGameObjectn.transform.rotation.x, NRotGameObjectn.transform.rotation.y
-                    + manageInputn.YNRotOfnNPersn, NRotGameObjectn.transform.rotation.z);
+                // The drag's angle is the y angle; the other Euler angles are kept.
+                NRotGameObjectn.transform.rotation = Quaternion.Euler(NRotGameObjectn.transform.eulerAngles.x,
+                    manageInputn.YNRotOfnNPersn, NRotGameObjectn.transform.eulerAngles.z);
             }
             //движение объектов
             if (!manageInputn.MoveThingsnN(XNDistanceBetweenN))//если отпустили, то только тогда проаерю 
@@ -600,6 +602,9 @@ namespace FootBallnN
                 XNPosBeginN = 0.8f - n * XNDistanceBetweenN - XNDistanceBetweenN / 2;
                 XNPosOfBootsnN = XNPosBeginN;
             }
+            // Let go here, it glides to its slot while its scale grows back (two slot widths per
+            // TimeOfScalenN), and the neighbour on SnpeedN's side shrinks back.
+            SpeedBootsnN = Mathf.Sign(SnpeedN) * 2 * XNDistanceBetweenN / TimeOfScalenN;
             if (n == 0)
             {
                 GamObnNRotn(BootsJinN);
@@ -716,8 +721,7 @@ namespace FootBallnN
             }
             else
             {
-                // SpeedBootsnN is never assigned in this class, so it stays 0 and the row only
-                // moves at the snap above.
+                // SpeedBootsnN, set by the last drag, brings the row to the snap above.
                 XNPosOfBootsnN += SpeedBootsnN * Time.deltaTime;
             }
 

@@ -164,10 +164,12 @@ namespace FootBallnN {
             // nothing clears the flag on this screen.
             if (!NRotateNotn) {
                 NRotGameObjectn.transform.RotateAround(NRotGameObjectn.transform.position, NRotGameObjectn.transform.up, -75f * Time.deltaTime);
+                // The first drag goes on from the angle the spin has reached.
+                manageInputn.YNRotOfnNPersnBefonN = NRotGameObjectn.transform.eulerAngles.y;
             }
             if (manageInputn.NRotatenNPersn(-502f)) {
                 NRotateNotn = true;
-                NRotGameObjectn.transform.rotation = Quaternion.Euler(NRotGameObjectn.transform.rotation.x, NRotGameObjectn.transform.rotation.y + manageInputn.YNRotOfnNPersn, NRotGameObjectn.transform.rotation.z);
+                NRotGameObjectn.transform.rotation = Quaternion.Euler(NRotGameObjectn.transform.eulerAngles.x, manageInputn.YNRotOfnNPersn, NRotGameObjectn.transform.eulerAngles.z);
             }
 
             // While no drag is in progress the ball eases into its slot; during a drag it follows
@@ -598,6 +600,9 @@ namespace FootBallnN {
                 XNPosBeginN = 0.8f - n * XNDistanceBetweenN - 0.2f;
                 XNPosOfBootsnN = XNPosBeginN;
             }
+            // Let go here, it glides to its slot while its scale grows back (two slot widths per
+            // TimeOfScalenN), and the neighbour on SnpeedN's side shrinks back.
+            SpeedBootsnN = Mathf.Sign(SnpeedN) * 2 * XNDistanceBetweenN / TimeOfScalenN;
 
             if (n == 0) {
                 GamObnNRotn(BallnJinN, n);

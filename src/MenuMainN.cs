@@ -708,9 +708,9 @@ namespace FootBallnN
 
             if (StaticnN.LanguagenN == 0)
             {
-                 TxtHittLnN = "Lofted kick";
-                 TxtHittMnN = "Low kick";
-                 TxtHittHnN= "Hard kick";
+                 TxtHittLnN = "Low kick";
+                 TxtHittMnN = "Medium kick";
+                 TxtHittHnN= "Lofted kick";
                 TxtLabelnN = "don't show this again";
                 TxtChooseContnrolnN = "Choose controls";
                 TxtMovenN = "Move";

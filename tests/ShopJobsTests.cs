@@ -43,10 +43,46 @@ public class ShopJobsTests
         return GameHost.Run("show");
     }
 
+    static Transform Placed(string name)
+    {
+        return EngineLoop.SceneObjects.First(go => go.name == name).transform;
+    }
+
+    // A finger on the background above the strip turns it on from the angle its own spin has reached,
+    // and held still, holds it there.
+    static void RotateGoesOnFromTheSpin()
+    {
+        Host.RunFrames(1f);
+        float spun = Placed("NRotGameObjectn").eulerAngles.y;
+        GameHost.Run("touch 600 500 began");
+        Host.RunFrames(0.02f);
+        GameHost.Run("touch 500 500 moved");
+        Host.RunFrames(0.05f);
+        GameHost.Run("touch 500 500 ended");
+        Host.RunFrames(0.02f);
+        Assert.InRange((Placed("NRotGameObjectn").eulerAngles.y - spun + 360f) % 360f, 44f, 46f);
+    }
+
+    // From item 1, a finger let go short of item 0: the strip glides back to its slot, and item 0's
+    // model, the one that came near, shrinks back, not item 2's.
+    static void LetGoShortGlidesBack(string strip, string near, string far)
+    {
+        GameHost.Run("touch 600 100 began");
+        Host.RunFrames(0.05f);
+        GameHost.Run("touch 700 100 moved");
+        Host.RunFrames(0.05f);
+        GameHost.Run("touch 700 100 ended");
+        Host.RunFrames(0.03f);
+        Assert.InRange(Placed(strip).position.x, 0.45f, 0.55f);
+        Assert.True(Placed(near).localScale.x > 0.5f);
+        Assert.Equal(0.5f, Placed(far).localScale.x);
+    }
+
     [Fact]
     public void CharacterShopBuysTheDraggedSkinRefusesTheNextAndGoesOnToBoots()
     {
         OpenCharacterShop(1500);
+        RotateGoesOnFromTheSpin();
         string screen = Drag(800, 600);
         Assert.Contains("BallNamenN \"Standard\"\n", screen);
         Assert.Contains("BuyTextnN \"1000\"", screen);
@@ -60,6 +96,7 @@ public class ShopJobsTests
         Assert.Equal(500, PlayerPrefs.GetInt("MyCoinsnN"));
         var shop = EngineLoop.SceneObjects.Select(go => go.GetComponent<ChooseBallTextunrenN>()).First(s => s != null);
         Assert.Equal("MatBallStandanrtnN1", shop.GetComponentInChildren<SkinnedMeshRenderer>().material.name);
+        LetGoShortGlidesBack("NPosOfBallnN", "BallnJinN", "BallShoesnN");
 
         Drag(800, 600);
         screen = Tap("ChooseBallTextunrenN.ChooseThisnNPersn");
@@ -79,6 +116,7 @@ public class ShopJobsTests
     {
         OpenCharacterShop(1500);
         string screen = Tap("ChooseBallTextunrenN.SceneBootsnN");
+        RotateGoesOnFromTheSpin();
         Assert.Contains("CanptionMainN \"Boots\"", screen);
         Assert.Contains("BallNamenN \"Genien\"", screen);
         Assert.DoesNotContain("Not enough Coins", screen);
@@ -90,6 +128,7 @@ public class ShopJobsTests
         Assert.Contains("CoinsCountnN \"1000\"", screen);
         Assert.Equal(1, PlayerPrefs.GetInt("NumBootChoosenN"));
         Assert.Equal(1, PlayerPrefs.GetInt("BootAvalablenN1"));
+        LetGoShortGlidesBack("NPosOfBootsnN", "BootsJinN", "BootsGymShoesnN");
 
         // Back along the strip to the boots owned from the start: chosen again for nothing.
         Assert.Contains("BuyTextnN \"Select\"", Drag(600, 800));
