@@ -62,8 +62,8 @@ namespace FootBallnN
             StaticnN.ToughnN = (8 - GameScnreenN.instancen.GetNumGameNown());
 
             MaxnNDelayn = 0.35f;
-            MaxnNDelayEnemyn = (StaticnN.ToughnN) * 0.05f;
             if (StaticnN.ToughnN < 0) { StaticnN.ToughnN = 0; }
+            MaxnNDelayEnemyn = (StaticnN.ToughnN) * 0.05f;
             Debug.LogWarning("AINbotn MaxnNDelayn; " + MaxnNDelayEnemyn);
 
             // Example: game 0 gives 2.5, game 1 gives 3, and game 3 or later reaches the cap of 4.

@@ -213,7 +213,7 @@ namespace FootBallnN
                 timeAftHitN = Time.time;
             }
 
-            if ((XnNspeedn != 0 && ZnNspeedn != 0) || HitAnimnN)
+            if ((XnNspeedn != 0 || ZnNspeedn != 0) || HitAnimnN)
             {
 
                 if ((XnNspeednBefon != XnNspeedn) || (ZnNspeednBefon != ZnNspeedn) || HitAnimnN)

@@ -2379,6 +2379,12 @@ namespace FootBallnN{
 						
 						BackCountNown++;
 						
+						MaxCalculatesn++;
+						if(MaxCalculatesn>MaxnN)
+						{
+							break;
+						}
+						
 					}
 					else
 						if(inrangeIsFound==true)

@@ -2143,7 +2143,7 @@ namespace FootBallnN
 						TextInfoLosenN.text = "Нужно забить всех соперников в ворота до остановки таймера.";
 					}
 				}
-				if (YouWinN && !NothingN)
+				else if (YouWinN && !NothingN)
 				{
 					SaveSconrenN();
 					SetWinerN();
@@ -3224,6 +3224,10 @@ namespace FootBallnN
 			{
 				analitickn.AloneGoalnNinviten(StaticnN.MyCoinsnN, NumGameNown, BGN: false);
 			}
+			else if (StaticnN.MondenN == 21)
+			{
+				analitickn.AloneGoalnNfindgamen(StaticnN.MyCoinsnN, NumGameNown, BGN: false);
+			}
 			ActivateGameObjectnN(PanelLosenN);
 		}
 
@@ -3407,6 +3411,7 @@ namespace FootBallnN
 					if (TimeNown <= 0f)
 					{
 						LosenN();
+						TimenAcitvnN = false;
 					}
 					return;
 				}

@@ -644,7 +644,7 @@ private bool GunSightMovenN()
           }
         }                 
   IsTouchOnlynN = true;
-  return false;        
+  return GunSightIsChoosenN;        
 }
 
  public float GetGunLocalXnN()
@@ -768,7 +768,7 @@ private bool GunSightMovenN()
             KxnN = 3.95f;
           }
 
-          KynN = 5f*(Mathf.Abs(YnSinden))/YmanageCentnren;
+          KynN = 5f*(Mathf.Abs(YnSinden))/MaxSubtensen;
           if(KynN < 1f)
           {
             KynN = 1f;
@@ -894,6 +894,7 @@ private bool GunSightMovenN()
   }
   private bool TouchHitButton2()
   {
+    TouchIsHittnN = false;
     for (int i = 0 ; i < Input.touchCount ; ++i)
     {   
         XTNown = Input.GetTouch(i).position.x;

@@ -299,7 +299,7 @@ namespace FootBallnN
 		}
 		public bool CancelZoomnN()
 		{
-			return Input.GetMouseButtonUp(0);
+			return Input.GetMouseButtonUp(1);
 		}
 		public bool NReliseFingernN()
 		{
@@ -458,7 +458,7 @@ namespace FootBallnN
 			KxnN = 5.0f *Mathf.Abs(XnSinden)/XmanageCentnren;
 			if(KxnN<1f)KxnN = 1f;
 			if(KxnN>3.95f)KxnN=3.95f;
-			KynN = 5.0f*Mathf.Abs(YnSinden)/YmanageCentnren;
+			KynN = 5.0f*Mathf.Abs(YnSinden)/MaxSubtensen;
 			if(KynN<1f)KynN = 1f;
 			if(KynN>3.95f)KynN=3.95f;
 			KCommonN = Mathf.Sqrt(KxnN*KxnN+KynN*KynN);

@@ -936,7 +936,7 @@ namespace FootBallnN
                     }
                     else if (ZgoalBoundN < 0)
                     {
-                        if (AngleBeetwinN < 85 || AngleBeetwinN > 265)
+                        if (AngleBeetwinN < 85 || AngleBeetwinN > 275)
                             HitBackFnromSenrvnN = true;
                         else
                             HitBackFnromSenrvnN = false;

@@ -103,6 +103,10 @@ public class MatchJobsTests
 
         GameHost.Run("touch 800 500 began", "wait 0.05", "touch 1100 500 moved", "wait 0.05", "touch 1100 500 ended", "wait 0.05");
         Assert.Equal(148f, Player(0).GetCamAngleBgnN(), 0);
+        GameHost.Run("click GameScnreenN.GunContnrolChangenN", "touch 640 533 began", "wait 0.05", "touch 700 560 moved", "wait 0.05");
+        Assert.Equal((700f, 560f), (g.imageGunSightnN.transform.position.x, g.imageGunSightnN.transform.position.y)); // hit buttons: the sight follows the finger,
+        Assert.Equal(148f, Player(0).GetCamAngleBgnN(), 0); // not the camera
+        GameHost.Run("touch 700 560 ended", "wait 0.05", "click GameScnreenN.GunContnrolChangenN");
         GameHost.Run("touch 86 680 began", "wait 0.05", "touch 86 680 ended", "wait 0.05");
         Assert.True(StaticnN.NDefaultConerCamnN && g.CamMain.activeSelf); // side camera
         GameHost.Run("touch 216 680 began", "wait 0.05", "touch 216 450 moved", "wait 0.05", "touch 216 450 ended", "wait 0.05");
@@ -136,8 +140,14 @@ public class MatchJobsTests
         Assert.Equal("NPanelInfoNPenaltyn\nTextTasknN \"Hint\"\nTextInfoTasknN \"Score the ball into the goal befor end time.(Use aim mark)\"",
             Show("NPanelInfoNPenaltyn", "TextTasknN", "TextInfoTasknN"));
         Assert.EndsWith("time 0:05", GameHost.Run("click GameScnreenN.CloseInfonN", "show"));
+        var events = new List<string>();
+        Action<string> log = Debug.Sink;
+        Debug.Sink = line => { events.Add(line); log(line); };
         Until(() => Show("PanelLosenN").Length > 0, 10);
+        GameHost.Run("wait 0.5");
+        Debug.Sink = log;
         Assert.Equal("PanelLosenN\nTextLosenN \"Time out\"", Show("PanelLosenN", "TextLosenN"));
+        Assert.Single(events, e => e.StartsWith("AnaliticknN NPenaltynN")); // the loss is reported once, not each frame after
 
         // Retry: run to the ball and kick it high. A kick can miss (when the next move reaches the match's
         // physics in the same step as the kick), and the time then runs out: retry, as a player would.
@@ -225,12 +235,21 @@ public class MatchJobsTests
         GameHost.Run("wait 0.05", "mouse 1010 150 1 up", "touch 1010 150 ended");
         Assert.Equal((true, true), (mouse.HitIsTouchn(), touch.HitIsTouchn())); // kicks on release
         Assert.Equal(touch.GetHeghtHitnN(), mouse.GetHeghtHitnN());
+        GameHost.Run("wait 0.05");
+        Assert.Equal((false, false), (mouse.HitIsTouchn(), touch.HitIsTouchn())); // once
 
         GameHost.Run("wait 0.05", "mouse 800 500 1 down");
         mouse.UsenrChangeContnroln();
         GameHost.Run("wait 0.05", "mouse 1100 500 1 down");
         mouse.UsenrChangeContnroln();
         Assert.Equal(300 * 533f / 720 / 1.5f, Player(0).GetCamAngleBgnN(), 2); // the camera turns with the drag
+
+        StaticnN.NDefaultConerCamnN = true; // the side camera: its zoom is dragged with the same button
+        GameHost.Run("mouse 1100 500 1 up", "wait 0.05", "mouse 216 680 1 down", "wait 0.05", "mouse 216 450 1 down");
+        mouse.ZoomCalculatenN();
+        Assert.Equal(2.25f, StaticnN.ZoomScalenN, 2);
+        GameHost.Run("mouse 216 450 1 up");
+        Assert.True(mouse.CancelZoomnN()); // and ends when it is released
     }
 
     // Each enemy (slots 1, 3, 5, 7) kicked by you into the goal at +z ('+') or at -z, your own ('-').
