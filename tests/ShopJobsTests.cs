@@ -31,15 +31,15 @@ public class ShopJobsTests
         return GameHost.Run("show");
     }
 
-    // A finger dragged along the item strip at the bottom of the screen, then lifted.
-    static string Drag(int fromX, int toX)
+    // A finger dragged along the item strip at the bottom of the screen (or at another height), then lifted.
+    static string Drag(int fromX, int toX, int y = 100, float lifted = 0.05f)
     {
-        GameHost.Run("touch " + fromX + " 100 began");
+        GameHost.Run("touch " + fromX + " " + y + " began");
         Host.RunFrames(0.05f);
-        GameHost.Run("touch " + toX + " 100 moved");
+        GameHost.Run("touch " + toX + " " + y + " moved");
         Host.RunFrames(0.05f);
-        GameHost.Run("touch " + toX + " 100 ended");
-        Host.RunFrames(0.05f);
+        GameHost.Run("touch " + toX + " " + y + " ended");
+        Host.RunFrames(lifted);
         return GameHost.Run("show");
     }
 
@@ -54,12 +54,7 @@ public class ShopJobsTests
     {
         Host.RunFrames(1f);
         float spun = Placed("NRotGameObjectn").eulerAngles.y;
-        GameHost.Run("touch 600 500 began");
-        Host.RunFrames(0.02f);
-        GameHost.Run("touch 500 500 moved");
-        Host.RunFrames(0.05f);
-        GameHost.Run("touch 500 500 ended");
-        Host.RunFrames(0.02f);
+        Drag(600, 500, 500, 0.02f);
         Assert.InRange((Placed("NRotGameObjectn").eulerAngles.y - spun + 360f) % 360f, 44f, 46f);
     }
 
@@ -67,12 +62,7 @@ public class ShopJobsTests
     // model, the one that came near, shrinks back, not item 2's.
     static void LetGoShortGlidesBack(string strip, string near, string far)
     {
-        GameHost.Run("touch 600 100 began");
-        Host.RunFrames(0.05f);
-        GameHost.Run("touch 700 100 moved");
-        Host.RunFrames(0.05f);
-        GameHost.Run("touch 700 100 ended");
-        Host.RunFrames(0.03f);
+        Drag(600, 700, lifted: 0.03f);
         Assert.InRange(Placed(strip).position.x, 0.45f, 0.55f);
         Assert.True(Placed(near).localScale.x > 0.5f);
         Assert.Equal(0.5f, Placed(far).localScale.x);
