@@ -245,7 +245,7 @@ namespace FootBallnNHost
             GameObject go = Placeholder(name);
             if ((type == typeof(GameObject) || type == typeof(Button)) && UiImage(name) && go.GetComponent<Image>() == null)
                 go.AddComponent<Image>();
-            Object made = type == typeof(GameObject) ? go : type == typeof(Transform) ? go.transform : (Object)(Part(go, type) ?? go.AddComponent(type));
+            Object made = type == typeof(GameObject) ? go : type == typeof(Transform) ? go.transform : Part(go, type) ?? go.AddComponent(type);
             if (holder == null && go.transform.parent == null && go.GetComponent<Graphic>() != null) OnCanvas(go.transform);
             return made;
         }

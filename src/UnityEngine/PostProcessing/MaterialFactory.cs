@@ -49,8 +49,7 @@ namespace UnityEngine.PostProcessing
 
             while (enumerator.MoveNext())
             {
-                var material = enumerator.Current.Value;
-                GraphicsUtils.Destroy(material);
+                GraphicsUtils.Destroy(enumerator.Current.Value);
             }
 
             m_Materials.Clear();
