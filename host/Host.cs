@@ -1,5 +1,5 @@
-// The host program: it plays Unity's part for the game in src/ and no more (../shared/PLAN.md, "The
-// host"). This file builds what Unity's editor would hold: the scenes by the names the code loads, the
+// The host program: it plays Unity's part for the game in src/ and no more.
+// This file builds what Unity's editor would hold: the scenes by the names the code loads, the
 // prefabs the code instantiates, and for every field the editor would have set and the scene leaves
 // empty, a blank placeholder named after the field. Commands.cs runs the frames and the typed commands.
 using System;
