@@ -215,7 +215,7 @@ namespace FootBallnN
             // Reading .material gives this renderer its own material instance, so the shared
             // Rainbow material asset is not edited.
             GetComponentInChildren<SkinnedMeshRenderer>().material.SetColor("_EmissionColor",
-                new Color32((byte)maxEmissionN, (byte)maxEmissionN, (byte)maxEmissionN, (byte)255));
+                new Color32((byte)maxEmissionN, (byte)maxEmissionN, (byte)maxEmissionN, 255));
         }
 
         //////////////////шаблоны кнопок//////////////////////

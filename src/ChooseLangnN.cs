@@ -31,8 +31,7 @@ namespace FootBallnN {
             // Only one GnpgsnN is created, so coming back to this scene does not add a second one.
             if (GnpgsnN.instancen == null) {
                 StaticnN.GetUsenrMathNDatasn();
-                Vector3 vectorn = new Vector3(0, 0, 0);
-                Instantiate(prefab, vectorn, Quaternion.identity);
+                Instantiate(prefab, new Vector3(0, 0, 0), Quaternion.identity);
             }
 
         }

@@ -208,7 +208,6 @@ namespace FootBallnN
         public void LevelMusicnN(float n)
         {
             
-            float hh = GnpgsnN.instancen.GetComponent<AudioSource>().volume;
             // Stops at the ends of the 0..100 range. Each press moves 10, so the level stays on
             // multiples of 10 as long as it starts on one.
             if ((StaticnN.MusicLevelsnN == 0 && n < 0) || (StaticnN.MusicLevelsnN == 100 && n > 0))
@@ -224,8 +223,7 @@ namespace FootBallnN
                 StaticnN.MusicLevelsnN -= 10;
             }
             // The AudioSource volume takes 0..1. For example, 70 gives 0.7.
-            hh = StaticnN.MusicLevelsnN / 100f;
-            GnpgsnN.instancen.GetComponent<AudioSource>().volume = hh;
+            GnpgsnN.instancen.GetComponent<AudioSource>().volume = StaticnN.MusicLevelsnN / 100f;
             TextnNPercentn.text = "" + StaticnN.MusicLevelsnN + "%";
             AvalableButtonN();
 
@@ -313,8 +311,7 @@ namespace FootBallnN
             TextnNPercentn.text = "" + StaticnN.MusicLevelsnN + "%";
             // Rebuilds the percent from the stored zoom rather than from ScaleCamnN. ZoomScalenN
             // 1.5 gives 150 / 3 = 50.
-            int sceil = Mathf.RoundToInt(StaticnN.ZoomScalenN * 100 / 3);
-            TextnNPercentScalenN.text = "" + sceil + "%";
+            TextnNPercentScalenN.text = "" + Mathf.RoundToInt(StaticnN.ZoomScalenN * 100 / 3) + "%";
             OffOnSoundN(StaticnN.SoundOnN);
             OffOnConerN(StaticnN.NDefaultConerCamSavenN);
             GnpgsnN.instancen.SetMenuMainN(this);
