@@ -75,7 +75,7 @@ namespace FootBallnN
 			}							
 			// Splits the screen at 193 of 533 window units: touches below move the item strip,
 			// touches above rotate the player.
-			BoundNPersThingsnN = shiftnH + 193 * heightWindow / 533;									
+			BoundNPersThingsnN = shiftnH + 193 * heightWindow / CAMERA_HEIGHT;									
 		}	
 		public void XinUnitStaticnNewn(bool backn)
 		{
@@ -83,11 +83,11 @@ namespace FootBallnN
 			{
 				// One step is a fifth of the 800-unit drag span, matching MoveThingsnN where 800
 				// units equal five item spacings.
-				XinUnitStaticnN -= 800 * heightWindow / 533 / 5;
+				XinUnitStaticnN -= 800 * heightWindow / CAMERA_HEIGHT / 5;
 			}
 			else
 			{
-				XinUnitStaticnN += 800 * heightWindow / 533 / 5;
+				XinUnitStaticnN += 800 * heightWindow / CAMERA_HEIGHT / 5;
 			}
 		}
 

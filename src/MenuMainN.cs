@@ -103,7 +103,7 @@ namespace FootBallnN
             CancelActivnN(NPanelInfoMondenN);
             CancelCoinN();
             ActivateGameObjectnN(NPanelChooseOnlineN);
-            NumStateSceneNown = 0;
+            NumStateSceneNown = ChooseOnlineN;
             StaticnN.GetUsenrMathNDatasn();
             // The -5 is not read, because task 0 only fills texts.
             ShowInfonN(0, -5);
