@@ -176,7 +176,7 @@ namespace FootBallnN
             }
             else
             {
-                SetScaleOfBootnN2(StaticnN.NumBootnN);
+                SetScaleOfBootDragnN(StaticnN.NumBootnN);
             }
             // On release, the shown boot model and texts switch to the boot that is now current.
             if (manageInputn.TouchUnpN())
@@ -539,7 +539,7 @@ namespace FootBallnN
             }
             NPosOfBootsnN.position = new Vector3(XNPosOfBootsnN, 0, 0);
         }
-        private void NextBtnN2()
+        private void NextBootnN()
         {
             // The index is clamped to 0..4, so a swipe past the last boot stays on it.
             StaticnN.NumBootnN += 1;
@@ -549,7 +549,7 @@ namespace FootBallnN
             }
             SnpeedN = -1;
         }
-        private void BackBtnN2()
+        private void BackBootnN()
         {
             StaticnN.NumBootnN -= 1;
             if (StaticnN.NumBootnN < 0)
@@ -558,7 +558,7 @@ namespace FootBallnN
             }
             SnpeedN = 1;
         }
-        private void SetScaleOfBootnN2( int n) //если для 5 моделей
+        private void SetScaleOfBootDragnN( int n) //если для 5 моделей
         {
             // Resting X for boot n is 0.8 - n * 0.4, so n = 0..4 gives 0.8, 0.4, 0, -0.4, -0.8,
             // the same table SetBootsNPosBgnN uses.
@@ -586,7 +586,7 @@ namespace FootBallnN
             // slot back so the row does not jump while the finger is still down.
             if ((XNPosOfBootsnN - XNPosBeginN) < -XNDistanceBetweenN / 2)
             {
-                NextBtnN2();
+                NextBootnN();
                 // Tells the input helper the index changed, so its drag offset is measured from
                 // the new boot.
                 manageInputn.XinUnitStaticnNewn(true);
@@ -596,7 +596,7 @@ namespace FootBallnN
             }
             else if ((XNPosOfBootsnN - XNPosBeginN) > XNDistanceBetweenN / 2)
             {
-                BackBtnN2();
+                BackBootnN();
                 manageInputn.XinUnitStaticnNewn(false);
                 n = n - 1;
                 XNPosBeginN = 0.8f - n * XNDistanceBetweenN - XNDistanceBetweenN / 2;

@@ -177,7 +177,7 @@ namespace FootBallnN {
             if (!manageInputn.MoveThingsnN(XNDistanceBetweenN)) {
                 SetScaleOfBallnN(StaticnN.NumTextunrenN);
             } else {
-                SetScaleOfBallnN2(StaticnN.NumTextunrenN);
+                SetScaleOfBallDragnN(StaticnN.NumTextunrenN);
             }
 
             // On release the current skin's material and texts are applied, and the other balls
@@ -544,7 +544,7 @@ namespace FootBallnN {
             }
         }
 
-        private void NextBtnN2() {
+        private void NextBallnN() {
             StaticnN.NumTextunrenN++;
             if (StaticnN.NumTextunrenN > 4) {
                 StaticnN.NumTextunrenN = 4;
@@ -552,7 +552,7 @@ namespace FootBallnN {
             SnpeedN = -1f;
         }
 
-        private void BackBtnN2() {
+        private void BackBallnN() {
             StaticnN.NumTextunrenN--;
             if (StaticnN.NumTextunrenN < 0) {
                 StaticnN.NumTextunrenN = 0;
@@ -564,7 +564,7 @@ namespace FootBallnN {
         /// Drag update. The ball follows the finger from its slot. Scale goes from 0.5 at the slot
         /// down to 0 at one slot (0.4) away, so the centre ball grows to 0.5 + ScaleMovenN.
         /// </summary>
-        private void SetScaleOfBallnN2(int n) {
+        private void SetScaleOfBallDragnN(int n) {
             XNPosBeginN = 0.8f - n * XNDistanceBetweenN;
             XNPosOfBootsnN = XNPosBeginN + manageInputn.XNPosOfBootsnN;
 
@@ -588,13 +588,13 @@ namespace FootBallnN {
             // More than half a slot (0.2) past the current slot switches to the next or previous
             // skin. The new start is shifted by 0.2 so the ball does not jump.
             if (XNPosOfBootsnN - XNPosBeginN < -0.2f) {
-                NextBtnN2();
+                NextBallnN();
                 manageInputn.XinUnitStaticnNewn(true);
                 n++;
                 XNPosBeginN = 0.8f - n * XNDistanceBetweenN + 0.2f;
                 XNPosOfBootsnN = XNPosBeginN;
             } else if (XNPosOfBootsnN - XNPosBeginN > 0.2f) {
-                BackBtnN2();
+                BackBallnN();
                 manageInputn.XinUnitStaticnNewn(false);
                 n--;
                 XNPosBeginN = 0.8f - n * XNDistanceBetweenN - 0.2f;
