@@ -538,7 +538,7 @@ namespace FootBallnN {
             } else if (n == 4) {
                 GamObnNRotn(BallnLightingnN, n);
                 GamObnNRotCancelnN(BallnFinrenN);
-                // For the last skin the background is moved far off-screen; line 442 puts it back
+                // For the last skin the background is moved far off-screen; this method's first line puts it back
                 // the next frame for other skins.
                 NRotGameObjectn.transform.position = new Vector3(0, 52, 0);
             }
