@@ -341,7 +341,7 @@ namespace FootBallnN
 		{
 			// Maps the panel's scroll offset to 0..1 at 25 units per name: with 4 names an offset
 			// of 50 gives 0.5 and anything past 100 is clamped to 1.
-			valuen = ((float)NPanelNamesn.transform.localPosition.y) / (25 * countn);;
+			valuen = NPanelNamesn.transform.localPosition.y / (25 * countn);;
 			if(valuen < 0)valuen=0f;
 			if(valuen > 1)valuen=1f;
 			scrollbanr.value=valuen;

@@ -41,8 +41,8 @@ namespace FootBallnN
             myClientn.Connect(System.Environment.GetEnvironmentVariable("FOOTBALL_TIME_SERVER") ?? "192.168.0.100", int.Parse(System.Environment.GetEnvironmentVariable("FOOTBALL_TIME_SERVER_PORT") ?? "4444"));
             // Message type 32 is UNET's built-in connect message; 48 is the custom message id used
             // both to send and to receive.
-            myClientn.RegisterHandler((short)32, ClientIsConnected);
-            myClientn.RegisterHandler((short)48, OnGetMsgN);
+            myClientn.RegisterHandler(32, ClientIsConnected);
+            myClientn.RegisterHandler(48, OnGetMsgN);
             Debug.LogWarning("SetupClient end ");
         }
 
@@ -96,7 +96,7 @@ namespace FootBallnN
             nm.ndatatimen = System.DateTime.UtcNow.Ticks;
             nm.timen = System.DateTime.UtcNow.Ticks;
             nm.messageToSend = messageToSend;
-            myClientn.Send((short)48, nm);
+            myClientn.Send(48, nm);
             Debug.LogWarning("Send");
         }
 
