@@ -213,8 +213,7 @@ namespace FootBallnN
         void SendNPingn()
         {
             messagen();
-            byte[] data = _updateMessage.ToArray();
-            SendToSenrvenN(data);
+            SendToSenrvenN(_updateMessage.ToArray());
             TimeSendNPingn = systemTimen.GetFloatSystemTimenN();
         }
 
@@ -237,9 +236,7 @@ namespace FootBallnN
 
                     if (CountnReciveBytesnN == 4)
                     {
-                        int num = BitConverter.ToInt32(ndatan, 0);
-
-                        if (num == checkn)
+                        if (BitConverter.ToInt32(ndatan, 0) == checkn)
                         {
                             MinNPingNown = systemTimen.GetFloatSystemTimenN() - TimeSendNPingn;
 
@@ -279,9 +276,8 @@ namespace FootBallnN
             {
                 messagen();
                 executenPacksnN.SendInLobbynN((int)ConstnN.AnsInviteMessagen, _updateMessage, MyGoogleNamen);
-                byte[] data = _updateMessage.ToArray();
 
-                SendToSenrvenN(data);
+                SendToSenrvenN(_updateMessage.ToArray());
             }
         }
 
@@ -291,9 +287,8 @@ namespace FootBallnN
             {
                 messagen();
                 executenPacksnN.SendInLobbynN((int)ConstnN.AcceptInvteInLobbyN, _updateMessage, MyGoogleNamen);
-                byte[] data = _updateMessage.ToArray();
 
-                SendToSenrvenN(data);
+                SendToSenrvenN(_updateMessage.ToArray());
             }
         }
 
@@ -303,9 +298,8 @@ namespace FootBallnN
             {
                 messagen();
                 executenPacksnN.SendInLobbynN((int)ConstnN.AnsInviteMessagen, _updateMessage, MyGoogleNamen);
-                byte[] data = _updateMessage.ToArray();
 
-                SendToSenrvenN(data);
+                SendToSenrvenN(_updateMessage.ToArray());
             }
         }
 
@@ -323,9 +317,8 @@ namespace FootBallnN
                 {
                     messagen();
                     executenPacksnN.SendInLobbynN((int)ConstnN.GiveMeMyNameN, _updateMessage, MyGoogleNamen);
-                    byte[] data = _updateMessage.ToArray();
 
-                    SendToSenrvenN(data);
+                    SendToSenrvenN(_updateMessage.ToArray());
                 }
             }
         }
@@ -337,9 +330,8 @@ namespace FootBallnN
             {
                 messagen();
                 executenPacksnN.SendInLobbynN((int)ConstnN.RandomQuickGameN, _updateMessage);
-                byte[] data = _updateMessage.ToArray();
 
-                SendToSenrvenN(data);
+                SendToSenrvenN(_updateMessage.ToArray());
             }
         }
 
@@ -349,9 +341,8 @@ namespace FootBallnN
             {
                 messagen();
                 executenPacksnN.SendInLobbynN((int)ConstnN.GameWithFrienN, _updateMessage);
-                byte[] data = _updateMessage.ToArray();
 
-                SendToSenrvenN(data);
+                SendToSenrvenN(_updateMessage.ToArray());
             }
         }
 
@@ -375,9 +366,8 @@ namespace FootBallnN
             {
                 messagen();
                 executenPacksnN.SendInLobbynN((int)ConstnN.ListGamenrsMessageN, _updateMessage);
-                byte[] data = _updateMessage.ToArray();
 
-                SendToSenrvenN(data);
+                SendToSenrvenN(_updateMessage.ToArray());
             }
         }
 
@@ -387,9 +377,8 @@ namespace FootBallnN
             {
                 messagen();
                 executenPacksnN.SendInLobbynN((int)ConstnN.ExitFromGamenN, _updateMessage);
-                byte[] data = _updateMessage.ToArray();
 
-                SendToSenrvenN(data);
+                SendToSenrvenN(_updateMessage.ToArray());
                 try
                 {
                     Close();
@@ -407,9 +396,8 @@ namespace FootBallnN
             {
                 messagen();
                 executenPacksnN.SendInLobbynN((int)ConstnN.ExitFromNRoom, _updateMessage);
-                byte[] data = _updateMessage.ToArray();
 
-                SendToSenrvenN(data);
+                SendToSenrvenN(_updateMessage.ToArray());
             }
         }
 
@@ -422,9 +410,8 @@ namespace FootBallnN
 
                 messagen();
                 executenPacksnN.SendInLobbynN((int)ConstnN.InGamenN, _updateMessage);
-                byte[] data = _updateMessage.ToArray();
 
-                SendToSenrvenN(data);
+                SendToSenrvenN(_updateMessage.ToArray());
             }
         }
 
@@ -434,9 +421,8 @@ namespace FootBallnN
             {
                 messagen();
                 executenPacksnN.SendInLobbynN((int)ConstnN.AnsInGamenN, _updateMessage);
-                byte[] data = _updateMessage.ToArray();
 
-                SendToSenrvenN(data);
+                SendToSenrvenN(_updateMessage.ToArray());
             }
         }
 
@@ -502,9 +488,8 @@ namespace FootBallnN
             {
                 messagen();
                 executenPacksnN.SendInLobbyInvitenN((int)ConstnN.SendInviteN, _updateMessage, GameobjectTooglenN);
-                byte[] data = _updateMessage.ToArray();
 
-                SendToSenrvenN(data);
+                SendToSenrvenN(_updateMessage.ToArray());
             }
         }
 
@@ -514,15 +499,14 @@ namespace FootBallnN
             {
                 messagen();
                 executenPacksnN.SendInLobbynN((int)ConstnN.AcceptFromInviteN, _updateMessage, StaticnN.NameInvitenrN);
-                byte[] data = _updateMessage.ToArray();
 
-                SendToSenrvenN(data);
+                SendToSenrvenN(_updateMessage.ToArray());
             }
         }
 
         void Listen()
         {
-            bool supply = true;
+            bool supply;
             try
             {
                 listeningSocket.ReceiveTimeout = 8555;
@@ -538,7 +522,6 @@ namespace FootBallnN
                         {
                             supply = false;
                             CountnReciveBytesnN = listeningSocket.ReceiveFrom(ndatan, ref senrvenN);                         
-                            IPEndPoint remoteIp = senrvenN as IPEndPoint;
 
                             if (NPacketIsGotnN(ndatan))
                             {

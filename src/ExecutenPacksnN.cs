@@ -405,7 +405,7 @@ namespace FootBallnN
 		{
 			NameLeghtNown = 16;
 			MaxItenratenN = 0;
-			int numbommmn = 0;
+			int numbommmn;
 			GnpgsnN.instancen.SetNamesAndNumComandBgnN();
 			while (NameLeghtNown < ndatan.Length && MaxItenratenN < 125) {
 				try
@@ -655,8 +655,8 @@ namespace FootBallnN
 		{
 			UnityEngine.Debug.LogWarning("SetBallsAndBootsOnClientnN");
 			int numOfPlayersn = BitConverter.ToInt32(ndatan,16);
-			int numBootn = 0;
-			int numBallnN = 0;
+			int numBootn;
+			int numBallnN;
 			for (int i=0;i < numOfPlayersn;i++)
 			{
 				if (28 + i * 8 > ndatan.Length) break;
@@ -673,8 +673,8 @@ namespace FootBallnN
 		{
 			
 			int numOfPlayersn = BitConverter.ToInt32(ndatan,16);
-			int numBootn = 0;
-			int numBallnN = 0;
+			int numBootn;
+			int numBallnN;
 			GnpgsnN.instancen.SetMynN(BitConverter.ToInt32(ndatan,20));
 			NPosNown = 24;
 			

@@ -448,7 +448,6 @@ namespace FootBallnN
 			manageInputn.ScreenFonXY();
 			GnpgsnN.instancen.SetNamesBgnN ();
 			GnpgsnN.instancen.SetNamesLastBgnN ();
-			double time=Network.time;
 			TextMyNamenN.text = StaticnN.YounN;
 			
 			// An online choice made earlier starts the random search right away and skips the
