@@ -178,43 +178,43 @@ namespace FootBallnN
 
 			TimeMyInGamenN= systemTimen.GetFloatSystemTimenN();
 			switch (taskn) {
-			case -25:	
+			case (int)ConstnN.GiveMeMyNameN:	
 				SendTextMessagenN(taskn,_updateMessage,messagen);
 				break;
-			case -24:	
+			case (int)ConstnN.ChatMessagenN:	
 				SendTextMessagenN(taskn,_updateMessage,messagen);
 				break;
-			case -23: 
+			case (int)ConstnN.ExitFromGamenN: 
 				SendExitnN(taskn,_updateMessage);
 				break;
-			case -20:
+			case (int)ConstnN.ExitFromNRoom:
 				SendExitnN(taskn,_updateMessage);
 				UnityEngine.Debug.LogWarning("SendInLobbynN StaticnN.TskExitFnromnNRoomn");
 				break;
-			case -22:
+			case (int)ConstnN.InGamenN:
 				SendMyInGamenN(_updateMessage);
 				break;
-			case -21:
+			case (int)ConstnN.RandomQuickGameN:
 				GnpgsnN.instancen.SendNRandomn = true;
 				SendNRandomnN(taskn,_updateMessage);
 				break;
-			case -9:	
+			case (int)ConstnN.GameWithFrienN:	
 				GnpgsnN.instancen.SendFnriendGameBgnN = true;
 				SendFnriendGameBgnN(taskn,_updateMessage);
 				break;	
-			case -19:
+			case (int)ConstnN.AnsInGamenN:
 				SendAsknownN(taskn,_updateMessage);
 				break;
-			case -16:
+			case (int)ConstnN.ListGamenrsMessageN:
 				SendInvitenN(taskn,_updateMessage);
 				break;
-			case -13:
+			case (int)ConstnN.AnsInviteMessagen:
 				SendAsknownN(taskn,_updateMessage);
 				break;
-			case -12:
+			case (int)ConstnN.AcceptFromInviteN:
 				SendTextMessagenN(taskn,_updateMessage,messagen);
 				break;
-			case -11:
+			case (int)ConstnN.AcceptInvteInLobbyN:
 				SendAsknowAccenptInvitenN(taskn,_updateMessage);
 				break;						
 			}
@@ -259,7 +259,7 @@ namespace FootBallnN
 			TimeMyInGamenN= systemTimen.GetFloatSystemTimenN();
 			//fnrienldy begin
 			switch (taskn) {
-			case -15:	
+			case (int)ConstnN.SendInviteN:	
 				SendNamesnN(taskn,_updateMessage,GameobjectTooglenN);
 				break;	
 			default:
@@ -330,10 +330,10 @@ namespace FootBallnN
 			{
 				StaticnN.ExecutenNPackAvalablenN=false;
 				switch (taskn) {
-				case -25:
+				case (int)ConstnN.GiveMeMyNameN:
 					SignInN(ndatan);
 					break;
-				case -24:
+				case (int)ConstnN.ChatMessagenN:
 					ChatMessagenN(ndatan);
 					break;
 				case 3:
@@ -346,33 +346,33 @@ namespace FootBallnN
 					break;
 				case -17:
 					break;
-				case -16:
+				case (int)ConstnN.ListGamenrsMessageN:
 					GetGamenrsNamesn(ndatan);
 					break;
-				case -21:
+				case (int)ConstnN.RandomQuickGameN:
 					GnpgsnN.instancen.SendNRandomn = false;
 					break;
-				case -9:	
+				case (int)ConstnN.GameWithFrienN:	
 					GnpgsnN.instancen.SendFnriendGameBgnN = false;
 					break;
-				case -19:
+				case (int)ConstnN.AnsInGamenN:
 					break;
 				case -14:
 					GnpgsnN.instancen.InviteIsNotGetBacknN = false;
 					GnpgsnN.instancen.OnInvitationReceivedn(GetNameInvitenN(ndatan));
 					clientnUNDP.SendAsknowInvitenN();
 					break;
-				case -12:
+				case (int)ConstnN.AcceptFromInviteN:
 					GnpgsnN.instancen.AcceptInviteIsNotGetBacknN = false;
 					
 					break;
-				case -11:	
+				case (int)ConstnN.AcceptInvteInLobbyN:	
 					GnpgsnN.instancen.AcceptInviteIsNotGetBacknN = false;
 					GetNamesInLobbynN(ndatan); //set names tham gia npii
 					clientnUNDP.SendAsknowAcceptInvitenN();
 					break;
 
-				case -20:	
+				case (int)ConstnN.ExitFromNRoom:	
 					UnityEngine.Debug.LogWarning("GetInLobbynN StaticnN.TskExitFnromnNRoomn");
 					GnpgsnN.instancen.ExitFnromnNRoomnN = false;
 					break;
