@@ -27,11 +27,11 @@ namespace FootBallnN
 
         private GnpgsnN instansen;
 
-        Thread myThreadnN1;
-        Thread myThreadnN2;
+        Thread mySendThreadnN;
+        Thread myListenThreadnN;
 
         private ExecutenPacksnN executenPacksnN;
-        CreateNPackFnromBytenN clientn;
+        CreateNPackFnromBytenN createNPackFnromBytenN;
 
         volatile bool acknowledgen;
         volatile bool SenrveIsFoundN;
@@ -77,7 +77,7 @@ namespace FootBallnN
             systemTimen = new SystemTimen();
             systemTimen.SetTimeBegin();
 
-            clientn = new CreateNPackFnromBytenN();
+            createNPackFnromBytenN = new CreateNPackFnromBytenN();
 
             try
             {
@@ -95,8 +95,8 @@ namespace FootBallnN
                 GnpgsnN.instancen.SetExecutenPacksnN(executenPacksnN);
                 executenPacksnN.SetnNPingIsCalcn(true);
 
-                myThreadnN1 = new Thread(new ThreadStart(this.SendMainN));
-                myThreadnN1.Start();
+                mySendThreadnN = new Thread(new ThreadStart(this.SendMainN));
+                mySendThreadnN.Start();
             }
             catch (Exception e)
             {
@@ -477,8 +477,8 @@ namespace FootBallnN
 
             if (CountSenrveIsFoundN > 0 && FindSenrveIsEndN)
             {
-                myThreadnN2 = new Thread(new ThreadStart(Listen));
-                myThreadnN2.Start();
+                myListenThreadnN = new Thread(new ThreadStart(Listen));
+                myListenThreadnN.Start();
             }
         }
 
@@ -525,7 +525,7 @@ namespace FootBallnN
 
                             if (NPacketIsGotnN(ndatan))
                             {
-                                executenPacksnN.GetInLobbynN(clientn.GetndataExecutnN());
+                                executenPacksnN.GetInLobbynN(createNPackFnromBytenN.GetndataExecutnN());
                             }                            
                         } while (listeningSocket.Available > 0 && !instansen.EXITFNROMGAMEN);
                         if (supply)
@@ -561,22 +561,22 @@ namespace FootBallnN
             }
 
             ExecutenNPackAvalablenN = false;
-            if (!clientn.GetnNPacketIsWaitnN())
+            if (!createNPackFnromBytenN.GetnNPacketIsWaitnN())
             {
                 NPackLengthNown = BitConverter.ToInt32(data, 4);
-                clientn.CnreateMassivenN(data, NPackLengthNown, CountnReciveBytesnN);
-                if (CountnReciveBytesnN == NPackLengthNown || clientn.CanExecutenN())
+                createNPackFnromBytenN.CnreateMassivenN(data, NPackLengthNown, CountnReciveBytesnN);
+                if (CountnReciveBytesnN == NPackLengthNown || createNPackFnromBytenN.CanExecutenN())
                 {
-                    clientn.PacketIsWaitLegthnN = 0;
+                    createNPackFnromBytenN.PacketIsWaitLegthnN = 0;
                     ExecutenNPackAvalablenN = true;
                 }
             }
             else
             {
-                NPackLengthNown = clientn.PacketIsWaitLegthnN;
-                clientn.ConpyBytenN(data, CountnReciveBytesnN);
+                NPackLengthNown = createNPackFnromBytenN.PacketIsWaitLegthnN;
+                createNPackFnromBytenN.ConpyBytenN(data, CountnReciveBytesnN);
 
-                if (clientn.CanExecutenN())
+                if (createNPackFnromBytenN.CanExecutenN())
                 {
                     ExecutenNPackAvalablenN = true;
                 }

@@ -405,18 +405,18 @@ namespace FootBallnN
 		{
 			NameLeghtNown = 16;
 			MaxItenratenN = 0;
-			int numbommmn;
+			int NumComandN;
 			GnpgsnN.instancen.SetNamesAndNumComandBgnN();
 			while (NameLeghtNown < ndatan.Length && MaxItenratenN < 125) {
 				try
 				{
-					numbommmn=BitConverter.ToInt32(ndatan,NameLeghtNown);
+					NumComandN=BitConverter.ToInt32(ndatan,NameLeghtNown);
 					
 					StringBuilder PlayerNamen = new StringBuilder();
 					MaxItenratenN++;
 					PlayerNamen.Append(Encoding.Unicode.GetString(
 						ndatan, NameLeghtNown+8, BitConverter.ToInt32(ndatan, NameLeghtNown+4)));
-					GnpgsnN.instancen.SetNamesAndNumComandN(PlayerNamen.ToString(),numbommmn);
+					GnpgsnN.instancen.SetNamesAndNumComandN(PlayerNamen.ToString(),NumComandN);
 					NameLeghtNown = NameLeghtNown + 8 + BitConverter.ToInt32(ndatan, NameLeghtNown+4);
 					PlayerNamen=null;
 				}
