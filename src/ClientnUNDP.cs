@@ -225,7 +225,7 @@ namespace FootBallnN
             {
                 while (!instansen.EXITFNROMGAMEN && !ThisSenrveGotnNPingn)
                 {
-                    int CountnReciveBytesnN = 0;
+                    int CountnReciveBytesnN;
                     byte[] ndatan = new byte[128];
 
                     EndPoint senrvenN = new IPEndPoint(IPAddress.Any, 0);
