@@ -27,11 +27,11 @@ namespace FootBallnN
 
         private GnpgsnN instansen;
 
-        Thread myThreadnN1;
-        Thread myThreadnN2;
+        Thread mySendThreadnN;
+        Thread myListenThreadnN;
 
         private ExecutenPacksnN executenPacksnN;
-        CreateNPackFnromBytenN clientn;
+        CreateNPackFnromBytenN createNPackFnromBytenN;
 
         volatile bool acknowledgen;
         volatile bool SenrveIsFoundN;
@@ -77,7 +77,7 @@ namespace FootBallnN
             systemTimen = new SystemTimen();
             systemTimen.SetTimeBegin();
 
-            clientn = new CreateNPackFnromBytenN();
+            createNPackFnromBytenN = new CreateNPackFnromBytenN();
 
             try
             {
@@ -95,8 +95,8 @@ namespace FootBallnN
                 GnpgsnN.instancen.SetExecutenPacksnN(executenPacksnN);
                 executenPacksnN.SetnNPingIsCalcn(true);
 
-                myThreadnN1 = new Thread(new ThreadStart(this.SendMainN));
-                myThreadnN1.Start();
+                mySendThreadnN = new Thread(new ThreadStart(this.SendMainN));
+                mySendThreadnN.Start();
             }
             catch (Exception e)
             {
@@ -213,8 +213,7 @@ namespace FootBallnN
         void SendNPingn()
         {
             messagen();
-            byte[] data = _updateMessage.ToArray();
-            SendToSenrvenN(data);
+            SendToSenrvenN(_updateMessage.ToArray());
             TimeSendNPingn = systemTimen.GetFloatSystemTimenN();
         }
 
@@ -226,7 +225,7 @@ namespace FootBallnN
             {
                 while (!instansen.EXITFNROMGAMEN && !ThisSenrveGotnNPingn)
                 {
-                    int CountnReciveBytesnN = 0;
+                    int CountnReciveBytesnN;
                     byte[] ndatan = new byte[128];
 
                     EndPoint senrvenN = new IPEndPoint(IPAddress.Any, 0);
@@ -237,9 +236,7 @@ namespace FootBallnN
 
                     if (CountnReciveBytesnN == 4)
                     {
-                        int num = BitConverter.ToInt32(ndatan, 0);
-
-                        if (num == checkn)
+                        if (BitConverter.ToInt32(ndatan, 0) == checkn)
                         {
                             MinNPingNown = systemTimen.GetFloatSystemTimenN() - TimeSendNPingn;
 
@@ -279,9 +276,8 @@ namespace FootBallnN
             {
                 messagen();
                 executenPacksnN.SendInLobbynN((int)ConstnN.AnsInviteMessagen, _updateMessage, MyGoogleNamen);
-                byte[] data = _updateMessage.ToArray();
 
-                SendToSenrvenN(data);
+                SendToSenrvenN(_updateMessage.ToArray());
             }
         }
 
@@ -291,9 +287,8 @@ namespace FootBallnN
             {
                 messagen();
                 executenPacksnN.SendInLobbynN((int)ConstnN.AcceptInvteInLobbyN, _updateMessage, MyGoogleNamen);
-                byte[] data = _updateMessage.ToArray();
 
-                SendToSenrvenN(data);
+                SendToSenrvenN(_updateMessage.ToArray());
             }
         }
 
@@ -303,9 +298,8 @@ namespace FootBallnN
             {
                 messagen();
                 executenPacksnN.SendInLobbynN((int)ConstnN.AnsInviteMessagen, _updateMessage, MyGoogleNamen);
-                byte[] data = _updateMessage.ToArray();
 
-                SendToSenrvenN(data);
+                SendToSenrvenN(_updateMessage.ToArray());
             }
         }
 
@@ -323,9 +317,8 @@ namespace FootBallnN
                 {
                     messagen();
                     executenPacksnN.SendInLobbynN((int)ConstnN.GiveMeMyNameN, _updateMessage, MyGoogleNamen);
-                    byte[] data = _updateMessage.ToArray();
 
-                    SendToSenrvenN(data);
+                    SendToSenrvenN(_updateMessage.ToArray());
                 }
             }
         }
@@ -337,9 +330,8 @@ namespace FootBallnN
             {
                 messagen();
                 executenPacksnN.SendInLobbynN((int)ConstnN.RandomQuickGameN, _updateMessage);
-                byte[] data = _updateMessage.ToArray();
 
-                SendToSenrvenN(data);
+                SendToSenrvenN(_updateMessage.ToArray());
             }
         }
 
@@ -349,9 +341,8 @@ namespace FootBallnN
             {
                 messagen();
                 executenPacksnN.SendInLobbynN((int)ConstnN.GameWithFrienN, _updateMessage);
-                byte[] data = _updateMessage.ToArray();
 
-                SendToSenrvenN(data);
+                SendToSenrvenN(_updateMessage.ToArray());
             }
         }
 
@@ -375,9 +366,8 @@ namespace FootBallnN
             {
                 messagen();
                 executenPacksnN.SendInLobbynN((int)ConstnN.ListGamenrsMessageN, _updateMessage);
-                byte[] data = _updateMessage.ToArray();
 
-                SendToSenrvenN(data);
+                SendToSenrvenN(_updateMessage.ToArray());
             }
         }
 
@@ -387,9 +377,8 @@ namespace FootBallnN
             {
                 messagen();
                 executenPacksnN.SendInLobbynN((int)ConstnN.ExitFromGamenN, _updateMessage);
-                byte[] data = _updateMessage.ToArray();
 
-                SendToSenrvenN(data);
+                SendToSenrvenN(_updateMessage.ToArray());
                 try
                 {
                     Close();
@@ -407,9 +396,8 @@ namespace FootBallnN
             {
                 messagen();
                 executenPacksnN.SendInLobbynN((int)ConstnN.ExitFromNRoom, _updateMessage);
-                byte[] data = _updateMessage.ToArray();
 
-                SendToSenrvenN(data);
+                SendToSenrvenN(_updateMessage.ToArray());
             }
         }
 
@@ -422,9 +410,8 @@ namespace FootBallnN
 
                 messagen();
                 executenPacksnN.SendInLobbynN((int)ConstnN.InGamenN, _updateMessage);
-                byte[] data = _updateMessage.ToArray();
 
-                SendToSenrvenN(data);
+                SendToSenrvenN(_updateMessage.ToArray());
             }
         }
 
@@ -434,9 +421,8 @@ namespace FootBallnN
             {
                 messagen();
                 executenPacksnN.SendInLobbynN((int)ConstnN.AnsInGamenN, _updateMessage);
-                byte[] data = _updateMessage.ToArray();
 
-                SendToSenrvenN(data);
+                SendToSenrvenN(_updateMessage.ToArray());
             }
         }
 
@@ -491,8 +477,8 @@ namespace FootBallnN
 
             if (CountSenrveIsFoundN > 0 && FindSenrveIsEndN)
             {
-                myThreadnN2 = new Thread(new ThreadStart(Listen));
-                myThreadnN2.Start();
+                myListenThreadnN = new Thread(new ThreadStart(Listen));
+                myListenThreadnN.Start();
             }
         }
 
@@ -502,9 +488,8 @@ namespace FootBallnN
             {
                 messagen();
                 executenPacksnN.SendInLobbyInvitenN((int)ConstnN.SendInviteN, _updateMessage, GameobjectTooglenN);
-                byte[] data = _updateMessage.ToArray();
 
-                SendToSenrvenN(data);
+                SendToSenrvenN(_updateMessage.ToArray());
             }
         }
 
@@ -514,15 +499,14 @@ namespace FootBallnN
             {
                 messagen();
                 executenPacksnN.SendInLobbynN((int)ConstnN.AcceptFromInviteN, _updateMessage, StaticnN.NameInvitenrN);
-                byte[] data = _updateMessage.ToArray();
 
-                SendToSenrvenN(data);
+                SendToSenrvenN(_updateMessage.ToArray());
             }
         }
 
         void Listen()
         {
-            bool supply = true;
+            bool supply;
             try
             {
                 listeningSocket.ReceiveTimeout = 8555;
@@ -538,11 +522,10 @@ namespace FootBallnN
                         {
                             supply = false;
                             CountnReciveBytesnN = listeningSocket.ReceiveFrom(ndatan, ref senrvenN);                         
-                            IPEndPoint remoteIp = senrvenN as IPEndPoint;
 
                             if (NPacketIsGotnN(ndatan))
                             {
-                                executenPacksnN.GetInLobbynN(clientn.GetndataExecutnN());
+                                executenPacksnN.GetInLobbynN(createNPackFnromBytenN.GetndataExecutnN());
                             }                            
                         } while (listeningSocket.Available > 0 && !instansen.EXITFNROMGAMEN);
                         if (supply)
@@ -578,22 +561,22 @@ namespace FootBallnN
             }
 
             ExecutenNPackAvalablenN = false;
-            if (!clientn.GetnNPacketIsWaitnN())
+            if (!createNPackFnromBytenN.GetnNPacketIsWaitnN())
             {
                 NPackLengthNown = BitConverter.ToInt32(data, 4);
-                clientn.CnreateMassivenN(data, NPackLengthNown, CountnReciveBytesnN);
-                if (CountnReciveBytesnN == NPackLengthNown || clientn.CanExecutenN())
+                createNPackFnromBytenN.CnreateMassivenN(data, NPackLengthNown, CountnReciveBytesnN);
+                if (CountnReciveBytesnN == NPackLengthNown || createNPackFnromBytenN.CanExecutenN())
                 {
-                    clientn.PacketIsWaitLegthnN = 0;
+                    createNPackFnromBytenN.PacketIsWaitLegthnN = 0;
                     ExecutenNPackAvalablenN = true;
                 }
             }
             else
             {
-                NPackLengthNown = clientn.PacketIsWaitLegthnN;
-                clientn.ConpyBytenN(data, CountnReciveBytesnN);
+                NPackLengthNown = createNPackFnromBytenN.PacketIsWaitLegthnN;
+                createNPackFnromBytenN.ConpyBytenN(data, CountnReciveBytesnN);
 
-                if (clientn.CanExecutenN())
+                if (createNPackFnromBytenN.CanExecutenN())
                 {
                     ExecutenNPackAvalablenN = true;
                 }
