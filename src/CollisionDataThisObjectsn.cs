@@ -443,7 +443,7 @@ namespace FootBallnN
             for(int a = 0; a < Colletionsn.CollecionCountn(objctsNotClsnBefonNextFnramen); a++)
             {
                 CollisionDataThisObjectsn objn = 
-                    (CollisionDataThisObjectsn)Colletionsn.CollecionGetn(
+                    Colletionsn.CollecionGetn(
                         objctsNotClsnBefonNextFnramen,
                         a);
                 // Compares references, so only the same instance matches, not an equal copy.

@@ -37,13 +37,13 @@ public class EffectsnN
         // 253.
         CNOWN = (byte)((int)(maxEmissionN2 / 255f * 102) + 151);
 
-        if (CNumn == 1)       MatLightingnN.SetColor("_EmissionColor", new Color32((byte)maxEmissionN2, (byte)maxEmissionN2, CNOWN, (byte)255));
+        if (CNumn == 1)       MatLightingnN.SetColor("_EmissionColor", new Color32((byte)maxEmissionN2, (byte)maxEmissionN2, CNOWN, 255));
 
-        else if (CNumn == 2)  MatLightingnN.SetColor("_EmissionColor", new Color32((byte)CNOWN, (byte)0, (byte)0, (byte)255));
+        else if (CNumn == 2)  MatLightingnN.SetColor("_EmissionColor", new Color32(CNOWN, 0, 0, 255));
 
-        else if (CNumn == 3)  MatLightingnN.SetColor("_EmissionColor", new Color32((byte)(maxEmissionN2), (byte)(maxEmissionN2) , (byte)CNOWN, (byte)255));
+        else if (CNumn == 3)  MatLightingnN.SetColor("_EmissionColor", new Color32((byte)(maxEmissionN2), (byte)(maxEmissionN2) , CNOWN, 255));
 
-        else if (CNumn == 4)  MatLightingnN.SetColor("_EmissionColor", new Color32((byte)(0), (byte)CNOWN , (byte)0, (byte)255));
+        else if (CNumn == 4)  MatLightingnN.SetColor("_EmissionColor", new Color32(0, CNOWN , 0, 255));
     }
 
 

@@ -374,11 +374,11 @@ namespace FootBallnN
 
 		private float belaten2;
 
-		private long convenrt_msn = (long)10000;
+		private long convenrt_msn = 10000;
 
-		private long subtntactn = (long)636684000000000000;
+		private long subtntactn = 636684000000000000;
 
-		private long fsubtnractn = (long)636686100000000000;
+		private long fsubtnractn = 636686100000000000;
 
 		private Vector3[] TextNPosesn = new Vector3[8];
 
@@ -724,19 +724,19 @@ namespace FootBallnN
 				imageNPanelHittBtnsnN2.rectTransform.localPosition = imageHittnN.rectTransform.localPosition;
 				if (StaticnN.NDefaultConerCamnN)
 				{
-					ActivateGameObjectnN(((Component)imageNPanelHittBtnsnN).gameObject);
-					CancelActivnN(((Component)imageNPanelHittBtnsnN2).gameObject);
+					ActivateGameObjectnN(imageNPanelHittBtnsnN.gameObject);
+					CancelActivnN(imageNPanelHittBtnsnN2.gameObject);
 				}
 				else
 				{
-					ActivateGameObjectnN(((Component)imageNPanelHittBtnsnN2).gameObject);
-					CancelActivnN(((Component)imageNPanelHittBtnsnN).gameObject);
+					ActivateGameObjectnN(imageNPanelHittBtnsnN2.gameObject);
+					CancelActivnN(imageNPanelHittBtnsnN.gameObject);
 				}
 				CancelActivnN(UnderHittButtonN);
-				CancelActivnN(((Component)imageHittnN).gameObject);
+				CancelActivnN(imageHittnN.gameObject);
 				return;
 			}
-			ActivateGameObjectnN(((Component)imageHittnN).gameObject);
+			ActivateGameObjectnN(imageHittnN.gameObject);
 			if (!StaticnN.NDefaultConerCamnN)
 			{
 				ActivateGameObjectnN(ImageGunNRowBtnN);
@@ -750,8 +750,8 @@ namespace FootBallnN
 			manageInputn.SetNPosHittBtnN(200);
 			UnderHittButtonN.GetComponent<Image>().rectTransform.localPosition = imageHittnN.rectTransform.localPosition;
 			ActivateGameObjectnN(UnderHittButtonN);
-			CancelActivnN(((Component)imageNPanelHittBtnsnN).gameObject);
-			CancelActivnN(((Component)imageNPanelHittBtnsnN2).gameObject);
+			CancelActivnN(imageNPanelHittBtnsnN.gameObject);
+			CancelActivnN(imageNPanelHittBtnsnN2.gameObject);
 		}
 
 		public void ButtonsOffnN(Color cn)
@@ -844,7 +844,7 @@ namespace FootBallnN
 				taskn = new TasknN();
 				NumGameNown = -1;
 				CancelActivnN(NPanelTablonN);
-				ActivateGameObjectnN(((Component)imageCentnr2).gameObject);
+				ActivateGameObjectnN(imageCentnr2.gameObject);
 			}
 			TextMathNamen.text = StaticnN.MatchNamenN(NumGameNown);
 			if (StaticnN.MondenN != 2)
@@ -1150,7 +1150,7 @@ namespace FootBallnN
 			{
 				if (TaskNumn < 11)
 				{
-					ActivateGameObjectnN(((Component)HandBgnN).gameObject);
+					ActivateGameObjectnN(HandBgnN.gameObject);
 				}
 				else
 				{
@@ -1243,7 +1243,7 @@ namespace FootBallnN
 			sconrenN1 = 0;
 			sconrenN2 = 0;
 			MainCamActivnN = false;
-			ActivateGameObjectnN(((Component)TextMathNamen).gameObject);
+			ActivateGameObjectnN(TextMathNamen.gameObject);
 			SetBeginNPosn();
 			YouWinN = false;
 			BtnIsTouchnN = false;
@@ -1310,7 +1310,7 @@ namespace FootBallnN
 			}
 			if (!OnLineNn)
 			{
-				CancelActivnN(((Component)ZagnruzTextnN).gameObject);
+				CancelActivnN(ZagnruzTextnN.gameObject);
 			}
 			if (StaticnN.MondenN == -1 || StaticnN.MondenN == 0)
 			{
@@ -1350,8 +1350,8 @@ namespace FootBallnN
 				{
 					if (!MyNameIsSetnN)
 					{
-						((Graphic)TextNamesn[i]).color = Color.yellow;
-						((Component)TextNamesn[i]).transform.localScale = new Vector2(2.05f, 2.05f);
+						TextNamesn[i].color = Color.yellow;
+						TextNamesn[i].transform.localScale = new Vector2(2.05f, 2.05f);
 						TextNamesn[i].text = StaticnN.YounN;
 					}
 				}
@@ -1360,7 +1360,7 @@ namespace FootBallnN
 					TextNamesn[i].text = StaticnN.GetGoogleNamesn(i);
 					if (!MyNameIsSetnN)
 					{
-						((Component)TextNamesn[i]).transform.localScale = new Vector2(1f, 1f);
+						TextNamesn[i].transform.localScale = new Vector2(1f, 1f);
 					}
 				}
 			}
@@ -1371,7 +1371,7 @@ namespace FootBallnN
 		{
 			for (int i = 0; i < 8; i++)
 			{
-				((Component)TextNamesn[i]).transform.localScale = new Vector2(0.75f, 0.75f);
+				TextNamesn[i].transform.localScale = new Vector2(0.75f, 0.75f);
 			}
 		}
 
@@ -1442,9 +1442,9 @@ namespace FootBallnN
 
 		private void Start()
 		{
-			CancelActivnN(((Component)HandBgnN).gameObject);
-			CancelActivnN(((Component)TextSuchFingenrN).gameObject);
-			CancelActivnN(((Component)TextSecondBefonNPenaltyn).gameObject);
+			CancelActivnN(HandBgnN.gameObject);
+			CancelActivnN(TextSuchFingenrN.gameObject);
+			CancelActivnN(TextSecondBefonNPenaltyn.gameObject);
 			CancelActivnN(PanelLosenN);
 			CancelActivnN(PanelWinN);
 			CancelActivnN(PanelZoomnN);
@@ -1471,7 +1471,7 @@ namespace FootBallnN
 			{
 				ActivateGameObjectnN(ExitButtonN);
 				CancelActivnN(NPanelInfoMathnN);
-				CancelActivnN(((Component)imageHittnN).gameObject);
+				CancelActivnN(imageHittnN.gameObject);
 				CancelActivnN(UnderHittButtonN);
 				ActivateGameObjectnN(NPanelInfoNPenaltyn);
 				NotContnrolnN = true;
@@ -1603,7 +1603,7 @@ namespace FootBallnN
 
 		public void SetTextnNPosn(Vector3 TextNPosn, int n)
 		{
-			((Component)TextNamesn[n]).transform.position = TextNPosn;
+			TextNamesn[n].transform.position = TextNPosn;
 		}
 
 		public bool CamMainOnN()
@@ -2345,13 +2345,13 @@ namespace FootBallnN
 				else
 				{
 					ActivateGameObjectnN(OkButtonBgnN);
-					ActivateGameObjectnN(((Component)TextSuchFingenrN).gameObject);
+					ActivateGameObjectnN(TextSuchFingenrN.gameObject);
 				}
 			}
 			else
 			{
 				CancelActivnN(OkButtonBgnN);
-				CancelActivnN(((Component)TextSuchFingenrN).gameObject);
+				CancelActivnN(TextSuchFingenrN.gameObject);
 				TextInfoTasknN.text = string.Empty;
 				TimeTextSetnN = 0f;
 				TimeTasknN = GetSystemTimen() + 0.02f;
@@ -2363,11 +2363,11 @@ namespace FootBallnN
 				}
 				if (TaskNumn == 1)
 				{
-					CancelActivnN(((Component)imageCentnr2).gameObject);
+					CancelActivnN(imageCentnr2.gameObject);
 					TimeTasknN = GetSystemTimen() + 0.02f;
 					if (!StaticnN.NewSanN)
 					{
-						ActivateGameObjectnN(((Component)imageHittnN).gameObject);
+						ActivateGameObjectnN(imageHittnN.gameObject);
 						ActivateGameObjectnN(UnderHittButtonN);
 					}
 					taskn.TaskExcecutenN(ain, TimeTasknN, 0f, 9.85f, 0f, 11f);
@@ -2439,7 +2439,7 @@ namespace FootBallnN
 					}
 					HandBgnN.rectTransform.localPosition = taskn.GetHandBgnNPosn(imageHittnN.rectTransform.localPosition.x, imagen.rectTransform.localPosition.y + 128f, 0f, 25f, 0f, 53f);
 					HandBgnN.rectTransform.localRotation = Quaternion.Euler(0f, 0f, 0f);
-					CancelActivnN(((Component)imageGunSightnN2).gameObject);
+					CancelActivnN(imageGunSightnN2.gameObject);
 				}
 				else if (TaskNumn == 6)
 				{
@@ -2537,7 +2537,7 @@ namespace FootBallnN
 				}
 				TaskNumn++;
 				TextTaskEndN();
-				CancelActivnN(((Component)HandBgnN).gameObject);
+				CancelActivnN(HandBgnN.gameObject);
 				taskn.SetTaskNumn(TaskNumn);
 			}
 		}
@@ -2753,7 +2753,7 @@ namespace FootBallnN
 				MyNpersn.SetCamenraAnglenNextn(BGN: true);
 			}
 			MainCamActivnN = NRotateOnN;
-			((Behaviour)imageGunSightnN).enabled = !MainCamActivnN;
+			imageGunSightnN.enabled = !MainCamActivnN;
 		}
 
 		public void ManageCamnNRotaten(float anglen)
@@ -3275,13 +3275,13 @@ namespace FootBallnN
 				{
 					WaitOnlineGameSecondsnN = 875f;
 					TimeShownNPanelNamesn = Time.time;
-					CancelActivnN(((Component)TextMathNamen).gameObject);
+					CancelActivnN(TextMathNamen.gameObject);
 					CancelnNRotn();
 					CancelActivnN(NPanelInfoMathnN);
 					CamMain.transform.localPosition = new Vector3(0f, -2f, -2f);
 					MyNpersn.SetCamenraAnglenNextn(BGN: true);
 					CancelActivnN(CamMain);
-					CancelActivnN(((Component)ZagnruzTextnN).gameObject);
+					CancelActivnN(ZagnruzTextnN.gameObject);
 					ZagnruzkanIsnNDonen = true;
 					NewCamenran();
 					CamnNDistancen(StaticnN.ZoomScalenN);
@@ -3299,7 +3299,7 @@ namespace FootBallnN
 				{
 					if (GetSystemTimen() - TimeWaitnN > 0.5f + 3f)
 					{
-						CancelActivnN(((Component)TextSecondBefonNPenaltyn).gameObject);
+						CancelActivnN(TextSecondBefonNPenaltyn.gameObject);
 						MathIsBeginN = true;
 					}
 					else
@@ -3329,7 +3329,7 @@ namespace FootBallnN
 				TimeTextnN = string.Empty;
 				// With 1.2 seconds elapsed, 4 - 1.2 truncates to 2 on the countdown.
 				TimeTextnN += (int)(4f - GetSystemTimen() + TimeWaitnN);
-				ActivateGameObjectnN(((Component)TextSecondBefonNPenaltyn).gameObject);
+				ActivateGameObjectnN(TextSecondBefonNPenaltyn.gameObject);
 				TextSecondBefonNPenaltyn.text = TimeTextnN;
 			}
 			else if (sconrenN1 == 0 && sconrenN2 == 0)
@@ -3383,7 +3383,7 @@ namespace FootBallnN
 			{
 				if (!ZagnruzkanIsnNDonen)
 				{
-					CancelActivnN(((Component)TextMathNamen).gameObject);
+					CancelActivnN(TextMathNamen.gameObject);
 					NRotateOnN = false;
 					CancelnNRotn();
 					MyNpersn.SetCamenraAnglenNextn(BGN: true);
@@ -3396,7 +3396,7 @@ namespace FootBallnN
 				{
 					if (GetSystemTimen() - TimeWaitnN > 3.5f)
 					{
-						CancelActivnN(((Component)TextSecondBefonNPenaltyn).gameObject);
+						CancelActivnN(TextSecondBefonNPenaltyn.gameObject);
 						MathIsBeginN = true;
 					}
 					else
@@ -3417,7 +3417,7 @@ namespace FootBallnN
 				}
 				TimeTextnN = string.Empty;
 				TimeTextnN += (int)(4f - GetSystemTimen() + TimeWaitnN);
-				ActivateGameObjectnN(((Component)TextSecondBefonNPenaltyn).gameObject);
+				ActivateGameObjectnN(TextSecondBefonNPenaltyn.gameObject);
 				TextSecondBefonNPenaltyn.text = TimeTextnN;
 			}
 			else if (sconrenN1 == 0)
@@ -3434,7 +3434,7 @@ namespace FootBallnN
 		{
 			if (TimenAcitvnN && !ZagnruzkanIsnNDonen)
 			{
-				CancelActivnN(((Component)TextMathNamen).gameObject);
+				CancelActivnN(TextMathNamen.gameObject);
 				NRotateOnN = false;
 				CancelnNRotn();
 				ActivateGameObjectnN(NPanelContnrolnN);

@@ -85,13 +85,13 @@ namespace FootBallnN
 			// stops growing once the return is done.
 			timeBackn +=8*Time.deltaTime;
 			if(timeBackn<2f)	
-				((Transform)imageCentnr.rectTransform).localPosition = Vector3.Lerp(imageCentnrPositionNown, imageCentnrPosition, timeBackn);
+				imageCentnr.rectTransform.localPosition = Vector3.Lerp(imageCentnrPositionNown, imageCentnrPosition, timeBackn);
 			else
 				timeBackn = 2f;
 		}
 		public void imageCentnrPositionNowSetnN()
 		{
-			imageCentnrPositionNown = ((Transform)imageCentnr.rectTransform).localPosition;
+			imageCentnrPositionNown = imageCentnr.rectTransform.localPosition;
 			timeBackn = 0f;
 		}
 	
@@ -130,7 +130,7 @@ namespace FootBallnN
 						AngleHittnN= 0.0f;
 					}
 				}
-				((Transform)imageHittnN.rectTransform).localRotation = Quaternion.Euler(0.0f,0.0f,AngleHittnN);
+				imageHittnN.rectTransform.localRotation = Quaternion.Euler(0.0f,0.0f,AngleHittnN);
 				
 			}
 			if(!HitnNRelesenN)
@@ -179,9 +179,9 @@ namespace FootBallnN
 			// both sides and never goes negative, so narrow screens keep the original positions.
 			canvasShiftnN = ((int)CAMERA_WIDTH-800)/2;
 			if(canvasShiftnN<0)canvasShiftnN=0;
-			((Transform)imagen.rectTransform).localPosition = new Vector2(-400-canvasShiftnN, -266.5f);
-			((Transform)imageCentnr.rectTransform).localPosition = new Vector2(-272-canvasShiftnN, -138.5f);
-			imageCentnrPosition = ((Transform)imageCentnr.rectTransform).localPosition;
+			imagen.rectTransform.localPosition = new Vector2(-400-canvasShiftnN, -266.5f);
+			imageCentnr.rectTransform.localPosition = new Vector2(-272-canvasShiftnN, -138.5f);
+			imageCentnrPosition = imageCentnr.rectTransform.localPosition;
 			imageCentnrPositionNown = imageCentnrPosition ;
 			GameScnreenN.instancen.SetnNPosMenunN(new Vector3(-400-canvasShiftnN, 266.5f), new Vector3(-400-canvasShiftnN+128, 266.5f),  new
 			                                      Vector3(-400-canvasShiftnN+142, 266.5f),  new Vector3(400+canvasShiftnN-64, 266.5f),   new Vector3(-400-canvasShiftnN+128,266.5f));
@@ -223,7 +223,7 @@ namespace FootBallnN
 
 		public void SetNPosHittBtnN(int xshiftn)
 		{
-			((Transform)imageHittnN.rectTransform).localPosition = new Vector3(400-xshiftn+canvasShiftnN,-266.5f,0);
+			imageHittnN.rectTransform.localPosition = new Vector3(400-xshiftn+canvasShiftnN,-266.5f,0);
 		}
 	
 		public void TouchInUnitn()
@@ -582,7 +582,7 @@ namespace FootBallnN
 						AngleHittnN = -MaxAnglnN;
 					else if(AngleHittnN>MaxAnglnN)
 						AngleHittnN = MaxAnglnN;
-					((Transform)imageHittnN.rectTransform).localRotation = Quaternion.Euler(0.0f,0.0f,AngleHittnN);
+					imageHittnN.rectTransform.localRotation = Quaternion.Euler(0.0f,0.0f,AngleHittnN);
 					GunSightMoveHitnN();
 					HittButonSetCNn();	
 					return TouchIsHittnN;

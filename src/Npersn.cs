@@ -177,7 +177,7 @@ namespace FootBallnN
                 maxEmissionN = 255;
             }
             // Grey emission with equal channels; full alpha so the emission colour is not faded.
-            GetComponentInChildren<SkinnedMeshRenderer>().material.SetColor("_EmissionColor", new Color32((byte)maxEmissionN, (byte)maxEmissionN, (byte)maxEmissionN, (byte)255));
+            GetComponentInChildren<SkinnedMeshRenderer>().material.SetColor("_EmissionColor", new Color32((byte)maxEmissionN, (byte)maxEmissionN, (byte)maxEmissionN, 255));
         }
         /// <summary>
         /// Turns every boot and flame object off first so only the set for index n is shown; an
