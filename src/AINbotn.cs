@@ -263,15 +263,12 @@ namespace FootBallnN
 
         public Npersn GetnNpersn(int n)
         {
-            CollisionDataThisObjectsn objn1 = Colletionsn.CollecionGetn(ndatan, n);
-            Npersn npersn1 = objn1.GetNpersn();
-            return npersn1;
+            return Colletionsn.CollecionGetn(ndatan, n).GetNpersn();
         }
 
         public CollisionDataThisObjectsn GetObjnN(int n)
         {
-            CollisionDataThisObjectsn objn1 = Colletionsn.CollecionGetn(ndatan, n);
-            return objn1;
+            return Colletionsn.CollecionGetn(ndatan, n);
         }
 
     }//class AInbotn

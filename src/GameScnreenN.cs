@@ -1386,15 +1386,12 @@ namespace FootBallnN
 		{
 			NamenPersInNProjectn = "BallAllBootsnMAIN";
 			xbgn += 5f;
-			GameObject gameObject = Resources.Load(NamenPersInNProjectn) as GameObject;
-			Vector3 position = new Vector3(xbgn, 0.17f, -6.5f);
-			UnityEngine.Object.Instantiate(gameObject, position, Quaternion.identity);
+			UnityEngine.Object.Instantiate(Resources.Load(NamenPersInNProjectn) as GameObject, new Vector3(xbgn, 0.17f, -6.5f), Quaternion.identity);
 		}
 
 		private void instantiaten2()
 		{
-			Vector3 position = new Vector3(xbgn, 0.17f, -6.5f);
-			UnityEngine.Object.Instantiate(gamenrn2, position, Quaternion.identity);
+			UnityEngine.Object.Instantiate(gamenrn2, new Vector3(xbgn, 0.17f, -6.5f), Quaternion.identity);
 		}
 
 		private void MainInstantiatenN()
@@ -2090,8 +2087,7 @@ namespace FootBallnN
 		{
 			messagen();
 			executenPacksnN.SendN(13, _updateMessage, timeEventn, Xnspeed, Ynspeed, Znspeed, 0f, 0f, 0f, anglen, indexn, hitn, numNpersn, HeightHitnN, HitAngelnN, GoalnN: false, HitBacknN, CamBusynN, -5);
-			byte[] updateMessage = _updateMessage.ToArray();
-			GnpgsnN.instancen.SendToSenrvenInGamenN(updateMessage);
+			GnpgsnN.instancen.SendToSenrvenInGamenN(_updateMessage.ToArray());
 			TimeAfteUsenrSendBGN = GetSystemTimen();
 			UsenrMsgHasSend = false;
 		}
@@ -2266,8 +2262,7 @@ namespace FootBallnN
 		{
 			messagen();
 			executenPacksnN.SendN(13, _updateMessage, 2f, 2f, 2f, 2f, 0f, 0f, 0f, 2f, 2, hitn, 2, 2f, 2f, GoalnN: false, HitBacknN: false, CamBusynN: false, -5);
-			byte[] updateMessage = _updateMessage.ToArray();
-			GnpgsnN.instancen.SendToSenrvenInGamenN(updateMessage);
+			GnpgsnN.instancen.SendToSenrvenInGamenN(_updateMessage.ToArray());
 		}
 
 		public int GetTaskNumn()
@@ -2862,8 +2857,7 @@ namespace FootBallnN
 			{
 				messagen();
 				executenPacksnN.SendNPINGNfnromclientn(_updateMessage);
-				byte[] updateMessage = _updateMessage.ToArray();
-				GnpgsnN.instancen.sendToSenrvenNpingn(updateMessage);
+				GnpgsnN.instancen.sendToSenrvenNpingn(_updateMessage.ToArray());
 			}
 			TimeFoNPingn = 0f;
 		}
@@ -2879,8 +2873,7 @@ namespace FootBallnN
 			{
 				executenPacksnN.SendGameOnSenrvenIsBeginNBackToClientnN(_updateMessage);
 			}
-			byte[] result = _updateMessage.ToArray();
-			return result;
+			return _updateMessage.ToArray();
 		}
 
 		public void SendSimultaneouslyToAllnN()
@@ -2936,8 +2929,7 @@ namespace FootBallnN
 			{
 				// Bytes 0..3 hold the marker and bytes 8..11 the packet type passed to
 				// ExecutenPacksnN.
-				int num = BitConverter.ToInt32(ndatan, 0);
-				if (num == checkn)
+				if (BitConverter.ToInt32(ndatan, 0) == checkn)
 				{
 					executenPacksnN.GetnN(BitConverter.ToInt32(ndatan, 8), ndatan);
 					lock (instancen)
@@ -2958,8 +2950,7 @@ namespace FootBallnN
 		{
 			if (ndatan != null)
 			{
-				int num = BitConverter.ToInt32(ndatan, 0);
-				if (num == checkn)
+				if (BitConverter.ToInt32(ndatan, 0) == checkn)
 				{
 					// Bytes 16..19 of a ping request carry the number returned in the host's
 					// reply.
@@ -3037,8 +3028,7 @@ namespace FootBallnN
 				{
 					messagen();
 					executenPacksnN.SendN(14, _updateMessage, TimeEventn + belaten1, Xnspeed, Ynspeed, Znspeed, Xbegin, Ybegin, Zbegin, Angeln, indexn, hitNown, numNpersn, HeightHitnN, HitAngelnN, GoalnN, HitBacknN, CamBusynN, WhoKickGoalnNumn);
-					byte[] updateMessage = _updateMessage.ToArray();
-					GnpgsnN.instancen.sendtoall_in_gamen(updateMessage);
+					GnpgsnN.instancen.sendtoall_in_gamen(_updateMessage.ToArray());
 				}
 			}
 		}
