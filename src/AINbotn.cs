@@ -163,8 +163,8 @@ namespace FootBallnN
 
         private bool ContinuenN(Npersn npersn, NphisxObjectn nphisxObjectn, float timeEventn)
         {//Continue
-            // Skips players that are busy or whose physics state at this time is 4.
-            return (npersn.CamBusynN || nphisxObjectn.GetIndexInTimen(timeEventn) == 4);
+            // Skips players that are busy or whose physics state at this time is XclsnIndexn.
+            return (npersn.CamBusynN || nphisxObjectn.GetIndexInTimen(timeEventn) == XclsnIndexn);
         }
 
         private float NDistanceNown(Npersn npersn1, Npersn npersn2)

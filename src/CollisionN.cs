@@ -654,11 +654,11 @@ namespace FootBallnN{
 				
 				if(objn1.FlayingAftenHitn())
 				{
-					SetnSpeedToObjn(objn1,0,6.85f,0,4);
+					SetnSpeedToObjn(objn1,0,6.85f,0,XclsnIndexn);
 				}
 				else
 				{
-					SetnSpeedToObjn(objn1,0,0,0,4);
+					SetnSpeedToObjn(objn1,0,0,0,XclsnIndexn);
 				}
 				
 				Debug.LogWarning("objn1.GetCountCollisionsn() > 1");

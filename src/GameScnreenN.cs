@@ -1560,10 +1560,10 @@ namespace FootBallnN
 
 		private float GetnSpeedn()
 		{
-			IndexNown = 2;
+			IndexNown = Xmoven;
 			UsenrContnrolIsChangen = manageInputn.UsenrChangeContnroln();
-			XnSpeedUin = 1.5f * manageInputn.GetXnSpeed();
-			ZnSpeedUin = 1.5f * manageInputn.GetZnSpeed();
+			XnSpeedUin = KnspeednN * manageInputn.GetXnSpeed();
+			ZnSpeedUin = KnspeednN * manageInputn.GetZnSpeed();
 			if (XnSpeedUin != 0f || ZnSpeedUin != 0f)
 			{
 				// Only a non-zero stick value is remembered here, so the aim used by the main
@@ -1748,7 +1748,7 @@ namespace FootBallnN
 					{
 						if (priviosTouchn)
 						{
-							IndexNown = 3;
+							IndexNown = Xstonp;
 							XnSpeedUin = 0f;
 							ZnSpeedUin = 0f;
 							manageInputn.Stonp();
@@ -1793,7 +1793,7 @@ namespace FootBallnN
 					{
 						if (AftenrCollision && !UsenrContnrolIsChangen)
 						{
-							IndexNown = 3;
+							IndexNown = Xstonp;
 							XnSpeedUin = 0f;
 							ZnSpeedUin = 0f;
 							manageInputn.Stonp();
@@ -1860,7 +1860,7 @@ namespace FootBallnN
 						GunContnrolChangenN();
 					}
 				}
-				IndexNown = 3;
+				IndexNown = Xstonp;
 				XnSpeedUin = 0f;
 				ZnSpeedUin = 0f;
 				NowTouchn = false;
@@ -2937,7 +2937,7 @@ namespace FootBallnN
 						TimeAfteUsenrSend = GetSystemTimen() - executenPacksnN.GetTimeEventn();
 						// A packet echoing this player's own move within 0.2 seconds of its event
 						// time counts as delivered.
-						if (TimeAfteUsenrSend < 0.2f && executenPacksnN.GetnumNpersn() == ItMyn)
+						if (TimeAfteUsenrSend < LimitUsenrTimenN && executenPacksnN.GetnumNpersn() == ItMyn)
 						{
 							UsenrMsgHasSend = true;
 						}
@@ -3297,7 +3297,7 @@ namespace FootBallnN
 						ActivateGameObjectnN(NPanelContnrolnN);
 						TextSecondBefonNPenaltyn.text = "GO";
 					}
-					TimeCalcnN(3);
+					TimeCalcnN(MaxWaitGameBgnN);
 					if (StaticnN.MondenN != -1)
 					{
 						SconreTextnN = string.Empty + sconrenN1 + " : " + sconrenN2;
@@ -3395,7 +3395,7 @@ namespace FootBallnN
 						NPenaltyGameBgnN = true;
 						TextSecondBefonNPenaltyn.text = "GO";
 					}
-					TimeCalcnN(3);
+					TimeCalcnN(MaxWaitGameBgnN);
 					SconreTextnN = string.Empty + sconrenN1 + " : " + sconrenN2;
 					SconrenN.text = SconreTextnN;
 					if (TimeNown <= 0f)

@@ -779,8 +779,8 @@ private bool GunSightMovenN()
           }
           KCommonN = Mathf.Sqrt(KxnN*KxnN+KynN*KynN);
           
-          XnSpeed = Mathf.Cos(ugolnXnSpeed*0.017453292f);
-          ZnSpeed = Mathf.Sin(ugolnXnSpeed*0.017453292f);
+          XnSpeed = Mathf.Cos(ugolnXnSpeed*UnitAngeln);
+          ZnSpeed = Mathf.Sin(ugolnXnSpeed*UnitAngeln);
 
           if(ZnSpeed >= 0f)
           {

@@ -369,7 +369,7 @@ namespace FootBallnN
 		public float GetHeghtHitnN()
 		{
 			if(StaticnN.HittButtonsnN)
-				return 4.0f+GunSightAnglenYN/5f;
+				return HitMinN+GunSightAnglenYN/5f;
 			return HeghtHitnN;
 		}
 
@@ -544,7 +544,7 @@ namespace FootBallnN
 				{
 					// Kick height maps the touch height over the 256-unit button to 4..9.5 and is
 					// clamped to HitMinN..HitMaxnN.
-					HeghtHitnN = HitKMaxMinN*(YTNown*UnitsNnperPixeln-shiftnH)/(256f*heightWindow/533f)+4f;
+					HeghtHitnN = HitKMaxMinN*(YTNown*UnitsNnperPixeln-shiftnH)/(256f*heightWindow/533f)+HitMinN;
 					if(HeghtHitnN<HitMinN)
 						HeghtHitnN = HitMinN;
 					if(HeghtHitnN> HitMaxnN)
@@ -612,7 +612,7 @@ namespace FootBallnN
 			if(Mathf.Abs(GunNPosXnN)>1)
 				GunNPosXnN = Mathf.Sign(AngleHittnN);
 			XinUnitHitNown =  CAMERA_WIDTH/2f-GunNPosXnN*widthWindow/2f;
-			YinUnitHitNown = CAMERA_HEIGHT/2f+(HeghtHitnN-4f)/HitKMaxMinN*heightWindow/2f;
+			YinUnitHitNown = CAMERA_HEIGHT/2f+(HeghtHitnN-HitMinN)/HitKMaxMinN*heightWindow/2f;
 			imageGunSightnN.transform.position = new Vector3(XinUnitHitNown/UnitsNnperPixeln,YinUnitHitNown/UnitsNnperPixeln,0);
 			return GunSightIsChoosenN;
 		}

@@ -244,12 +244,12 @@ namespace FootBallnN
             {
                 // Even pair numbers aim at the goal at z = +31.68, odd ones face 180 degrees and
                 // aim at z = -31.68.
-                ZgoalBoundN = 31.68f;
+                ZgoalBoundN = CollisionN.ZnpoleBoundN2;
                 if (NRotateNPersn % 2 > 0)
                 {
                     NPersAngleBeginN = 180;
                     indexGamenrN.GetComponent<SpriteRenderer>().color = new Color(1, 0, 0, 0.5f);
-                    ZgoalBoundN = -31.68f;
+                    ZgoalBoundN = CollisionN.ZnpoleBoundN1;
                 }
                 else
                     indexGamenrN.GetComponent<SpriteRenderer>().color = new Color(0, 0, 1, 0.5f);
@@ -982,10 +982,10 @@ namespace FootBallnN
         /// </summary>
         private float CalcZgoalBoundN()
         {
-            if (Mathf.Abs(-31.68f - ZinEndFnramenN) < Mathf.Abs(31.68f - ZinEndFnramenN))
-                NDistanceNown = -31.68f;
+            if (Mathf.Abs(CollisionN.ZnpoleBoundN1 - ZinEndFnramenN) < Mathf.Abs(CollisionN.ZnpoleBoundN2 - ZinEndFnramenN))
+                NDistanceNown = CollisionN.ZnpoleBoundN1;
             else
-                NDistanceNown = 31.68f;
+                NDistanceNown = CollisionN.ZnpoleBoundN2;
             return NDistanceNown;
         }
         public float GetGunSightAnglenXN()
