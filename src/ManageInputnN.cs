@@ -296,8 +296,8 @@ namespace FootBallnN
                                             new Vector3(400f + canvasShiftnN - 64f, 266.5f),
                                             new Vector3(-400f - canvasShiftnN + 128f, 266.5f)); 
 
-      XmanageCentnren = 128f * heightWindow/533f;
-      YmanageCentnren = shiftnH + 128f * heightWindow/533f;
+      XmanageCentnren = 128f * heightWindow/CAMERA_HEIGHT;
+      YmanageCentnren = shiftnH + 128f * heightWindow/CAMERA_HEIGHT;
       // Fixed sine and cosine table at 11.25 degree steps, computed once per screen setup.
       // UnitAngeln is one degree in radians.
       angeln = UnitAngeln*22.5f;
@@ -323,7 +323,7 @@ namespace FootBallnN
       MaxSubtensen = XmanageCentnren;     
 
       ZoomStillActivnN = false;
-      HeightBtnN = shiftnH + 469f * heightWindow/533f; 
+      HeightBtnN = shiftnH + 469f * heightWindow/CAMERA_HEIGHT; 
       MaxZoomnN = shiftnH + heightWindow;
       MinZoomnN = shiftnH + heightWindow/2f;
       HeightZoomnN = heightWindow/2f;   
@@ -333,9 +333,9 @@ namespace FootBallnN
       XlimitHitButton = (int)(fXlimitHitButton/UnitsNnperPixeln);      
       AngleHittnN = 0f;    
         
-      fXHitBtnCentnrN = CAMERA_WIDTH - 200f * heightWindow/533f;      
+      fXHitBtnCentnrN = CAMERA_WIDTH - 200f * heightWindow/CAMERA_HEIGHT;      
       XHitBtnCentnrN = (int)(fXHitBtnCentnrN/UnitsNnperPixeln);
-      HeightHitBtnN = (int)((shiftnH + 256f * heightWindow/533f)/UnitsNnperPixeln); 
+      HeightHitBtnN = (int)((shiftnH + 256f * heightWindow/CAMERA_HEIGHT)/UnitsNnperPixeln); 
     }           
 
      public void SetMyAnglenN(float anglen)
@@ -387,11 +387,11 @@ namespace FootBallnN
           XTNown = Input.GetTouch(i).position.x; 
           YTNown = Input.GetTouch(i).position.y;
           TouchHeightnN = YTNown * UnitsNnperPixeln;	
-          if(XTNown < XlimitHitButton || TouchHeightnN > (shiftnH + 256f * heightWindow/533f))
+          if(XTNown < XlimitHitButton || TouchHeightnN > (shiftnH + 256f * heightWindow/CAMERA_HEIGHT))
           { 
             if((Input.GetTouch(i).phase == TouchPhase.Began)&&(Input.touchCount == 1))
             {  
-              if(TouchHeightnN <= (shiftnH + 256f * heightWindow/533f))
+              if(TouchHeightnN <= (shiftnH + 256f * heightWindow/CAMERA_HEIGHT))
               {  
                 TouchNpersMoveNumn = 0;
                 TouchCamNumn = 1;
@@ -402,13 +402,13 @@ namespace FootBallnN
                 TouchCamNumn = 0;
               }
             }
-            if(TouchHeightnN <= (shiftnH + 256f * heightWindow/533f) && i == TouchNpersMoveNumn)
+            if(TouchHeightnN <= (shiftnH + 256f * heightWindow/CAMERA_HEIGHT) && i == TouchNpersMoveNumn)
             { 
               XinUnitn = XTNown * UnitsNnperPixeln;   
               YinUnitn = TouchHeightnN;
               XisGetNown = true;
             }
-             else if(TouchHeightnN > (shiftnH + 256f * heightWindow/533f) && i == TouchCamNumn)
+             else if(TouchHeightnN > (shiftnH + 256f * heightWindow/CAMERA_HEIGHT) && i == TouchCamNumn)
              {
                XinUnitCamn = XTNown * UnitsNnperPixeln;   
                YinUnitCamn = TouchHeightnN;
@@ -469,7 +469,7 @@ namespace FootBallnN
         {   
           if (Input.GetTouch(i).phase == TouchPhase.Began &&
            YinUnitCamn > HeightBtnN &&
-            XinUnitCamn < 128f * heightWindow/533f && StaticnN.MondenN != 2)
+            XinUnitCamn < 128f * heightWindow/CAMERA_HEIGHT && StaticnN.MondenN != 2)
           {  
             return true;  
           }                 
@@ -492,7 +492,7 @@ namespace FootBallnN
         {
           // Zoom button spans 128..192 scaled units horizontally at the top strip. nzoomn is reset
           // only when a new zoom begins.
-          if(YinUnitCamn > HeightBtnN && XinUnitCamn > 128f * heightWindow/533f && XinUnitCamn < 192f * heightWindow/533f)
+          if(YinUnitCamn > HeightBtnN && XinUnitCamn > 128f * heightWindow/CAMERA_HEIGHT && XinUnitCamn < 192f * heightWindow/CAMERA_HEIGHT)
           {
             if(!ZoomStillActivnN)
             {
@@ -517,7 +517,7 @@ namespace FootBallnN
       }
       for (int i = 0 ; i < Input.touchCount ; ++i)
         {
-          if(YinUnitCamn > HeightBtnN && XinUnitCamn > 64f * heightWindow/533f && XinUnitCamn < 256f * heightWindow/533f)
+          if(YinUnitCamn > HeightBtnN && XinUnitCamn > 64f * heightWindow/CAMERA_HEIGHT && XinUnitCamn < 256f * heightWindow/CAMERA_HEIGHT)
           {
              if(Input.GetTouch(i).phase == TouchPhase.Began)
              {      
@@ -606,7 +606,7 @@ private bool GunSightMovenN()
      YinUnitNown = YinUnitCamn;
      XinUnitNown2 = imageGunSightnN.transform.position.x*UnitsNnperPixeln; 
      YinUnitNown2 = imageGunSightnN.transform.position.y*UnitsNnperPixeln; 
-     GUNszn = 85 * heightWindow/533f;
+     GUNszn = 85 * heightWindow/CAMERA_HEIGHT;
      if(!StaticnN.HittButtonsnN)
      {
         return false;
@@ -688,7 +688,7 @@ private bool GunSightMovenN()
 
     // With the camera not rotating, upper-area touches move the sight or turn the camera, and
     // joystick maths is skipped.
-    if(!CamnRotActnN && YinUnitCamn > (shiftnH + 256f * heightWindow/533f))
+    if(!CamnRotActnN && YinUnitCamn > (shiftnH + 256f * heightWindow/CAMERA_HEIGHT))
     {
        if(!GunSightMovenN())
        {    
@@ -792,7 +792,7 @@ private bool GunSightMovenN()
           }
           // A dead zone of 5 scaled units plus a 0.08 s debounce since the last change keeps tiny
           // or rapid jitter from raising a new movement event.
-          if(subtensen < 5f * heightWindow/533f || (GetSystemTimen() - TimeOfChangeEventn) < 0.08f)
+          if(subtensen < 5f * heightWindow/CAMERA_HEIGHT || (GetSystemTimen() - TimeOfChangeEventn) < 0.08f)
           {
             return false;
           }        
@@ -909,7 +909,7 @@ private bool GunSightMovenN()
         {   
             // Height rises linearly from 4 at the window bottom to 9.5 at 256 scaled units up. The
             // clamps below hold it inside that range.
-            HeghtHitnN = HitKMaxMinN*(YTNown*UnitsNnperPixeln - shiftnH)/(256f * heightWindow/533f);
+            HeghtHitnN = HitKMaxMinN*(YTNown*UnitsNnperPixeln - shiftnH)/(256f * heightWindow/CAMERA_HEIGHT);
             HeghtHitnN += HitMinN; 
 
             if(HeghtHitnN < HitMinN)
@@ -923,34 +923,34 @@ private bool GunSightMovenN()
 
             XinUnitHitNown = XTNown*UnitsNnperPixeln - fXHitBtnCentnrN;
             YinUnitHitNown = YTNown*UnitsNnperPixeln - shiftnH; 
-            if(XinUnitHitNown < -200f * heightWindow/533f)
+            if(XinUnitHitNown < -200f * heightWindow/CAMERA_HEIGHT)
             {
-               XinUnitHitNown = -200f * heightWindow/533f;
+               XinUnitHitNown = -200f * heightWindow/CAMERA_HEIGHT;
             }
             // A dead band of szn scaled units either side of the button centre snaps the
             // horizontal offset to 0. Anything beyond it is shifted inward by szn, so the angle
             // grows smoothly from the band edge.
-            if(((XinUnitHitNown > -szn * heightWindow/533f) && (XinUnitHitNown < 0f)) || ((XinUnitHitNown < szn * heightWindow/533f) && (XinUnitHitNown > 0f)))
+            if(((XinUnitHitNown > -szn * heightWindow/CAMERA_HEIGHT) && (XinUnitHitNown < 0f)) || ((XinUnitHitNown < szn * heightWindow/CAMERA_HEIGHT) && (XinUnitHitNown > 0f)))
             {
               XinUnitHitNown = 0f;
             }
             else if(XinUnitHitNown > 0f)
             {
-              XinUnitHitNown-=szn* heightWindow/533f;
+              XinUnitHitNown-=szn* heightWindow/CAMERA_HEIGHT;
             }
             else if(XinUnitHitNown < 0f)
             {
-              XinUnitHitNown+=szn* heightWindow/533f;
+              XinUnitHitNown+=szn* heightWindow/CAMERA_HEIGHT;
             }
             // Vertical offset is clamped to 50..256 scaled units, so it is always positive and the
             // Atan2 branch below is the one that runs.
-            if(YinUnitHitNown > 256f * heightWindow/533f)
+            if(YinUnitHitNown > 256f * heightWindow/CAMERA_HEIGHT)
             {
-              YinUnitHitNown = 256f * heightWindow/533f;
+              YinUnitHitNown = 256f * heightWindow/CAMERA_HEIGHT;
             }
-            else if(YinUnitHitNown < 50f *heightWindow/533f)
+            else if(YinUnitHitNown < 50f *heightWindow/CAMERA_HEIGHT)
             {
-              YinUnitHitNown = 50f * heightWindow/533f;
+              YinUnitHitNown = 50f * heightWindow/CAMERA_HEIGHT;
             }
 
             if(YinUnitHitNown > 0f)
@@ -961,7 +961,7 @@ private bool GunSightMovenN()
             }
             else
             {
-              AngleHittnN = 57.29578f*(Mathf.Acos(XinUnitHitNown/(128f * heightWindow/533f))) - 90f;
+              AngleHittnN = 57.29578f*(Mathf.Acos(XinUnitHitNown/(128f * heightWindow/CAMERA_HEIGHT))) - 90f;
             }
             
              

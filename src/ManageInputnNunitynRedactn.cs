@@ -189,8 +189,8 @@ namespace FootBallnN
 			// Joystick centre and its maximum throw both scale with heightWindow (128 of 533).
 			// YmanageCentnren adds the letterbox offset because it is measured from the screen
 			// bottom.
-			XmanageCentnren =128f*heightWindow/533f;
-			YmanageCentnren=shiftnH+128f*heightWindow/533f;
+			XmanageCentnren =128f*heightWindow/CAMERA_HEIGHT;
+			YmanageCentnren=shiftnH+128f*heightWindow/CAMERA_HEIGHT;
 			MaxSubtensen = XmanageCentnren;
 
 			CamnRotActnN = StaticnN.NDefaultConerCamnN;
@@ -199,9 +199,9 @@ namespace FootBallnN
 			// them against raw Input.mousePosition.
 			XlimitHitButton = (int)(fXlimitHitButton/UnitsNnperPixeln);
 			AngleHittnN =0f;
-			fXHitBtnCentnrN = CAMERA_WIDTH-200f*heightWindow/533f;
+			fXHitBtnCentnrN = CAMERA_WIDTH-200f*heightWindow/CAMERA_HEIGHT;
 			XHitBtnCentnrN = (int)(fXHitBtnCentnrN/UnitsNnperPixeln);
-			HeightHitBtnN =(int)((shiftnH+256f*heightWindow/533f)/UnitsNnperPixeln);
+			HeightHitBtnN =(int)((shiftnH+256f*heightWindow/CAMERA_HEIGHT)/UnitsNnperPixeln);
 		}
 		public void SetMyAnglenN(float anglen)
 		{
@@ -252,7 +252,7 @@ namespace FootBallnN
 			if(Input.GetMouseButtonDown(1))
 			{
 				XNRotnBGN = XinUnitn;
-				if(YinUnitn >shiftnH+469*heightWindow/533f && XinUnitn < 128*heightWindow/533f && StaticnN.MondenN != 2)return true;
+				if(YinUnitn >shiftnH+469*heightWindow/CAMERA_HEIGHT && XinUnitn < 128*heightWindow/CAMERA_HEIGHT && StaticnN.MondenN != 2)return true;
 			}
 			return false;
 		}
@@ -263,7 +263,7 @@ namespace FootBallnN
 			if(Input.GetMouseButtonDown(1)&&StaticnN.NDefaultConerCamnN)
 			{
 				XNRotnBGN = XinUnitn;
-				if(YinUnitn>shiftnH+469*heightWindow/533f && XinUnitn > 128*heightWindow/533f && XinUnitn< 192*heightWindow/533f && StaticnN.MondenN != 2)return true;
+				if(YinUnitn>shiftnH+469*heightWindow/CAMERA_HEIGHT && XinUnitn > 128*heightWindow/CAMERA_HEIGHT && XinUnitn< 192*heightWindow/CAMERA_HEIGHT && StaticnN.MondenN != 2)return true;
 			}
 			return false;
 		}
@@ -273,7 +273,7 @@ namespace FootBallnN
 			if(Input.GetMouseButtonDown(1))
 			{
 				XNRotnBGN = XinUnitn;
-				if(YinUnitn>shiftnH+469*heightWindow/533f && XinUnitn > 64*heightWindow/533f && XinUnitn < 256*heightWindow/533f )
+				if(YinUnitn>shiftnH+469*heightWindow/CAMERA_HEIGHT && XinUnitn > 64*heightWindow/CAMERA_HEIGHT && XinUnitn < 256*heightWindow/CAMERA_HEIGHT )
 				{
 					return true;
 				}
@@ -330,8 +330,8 @@ namespace FootBallnN
 			YinUnitNown = Input.mousePosition.y*UnitsNnperPixeln;
 			XinUnitNown2 = imageGunSightnN.transform.position.x*UnitsNnperPixeln;
 			YinUnitNown2 = imageGunSightnN.transform.position.y*UnitsNnperPixeln;
-			if(XinUnitNown<XinUnitNown2+16f*heightWindow/533f && XinUnitNown>XinUnitNown2-16f*heightWindow/533f &&
-			   YinUnitNown<YinUnitNown2+16f*heightWindow/533f && YinUnitNown>YinUnitNown2-16f*heightWindow/533f )	
+			if(XinUnitNown<XinUnitNown2+16f*heightWindow/CAMERA_HEIGHT && XinUnitNown>XinUnitNown2-16f*heightWindow/CAMERA_HEIGHT &&
+			   YinUnitNown<YinUnitNown2+16f*heightWindow/CAMERA_HEIGHT && YinUnitNown>YinUnitNown2-16f*heightWindow/CAMERA_HEIGHT )	
 			{
 				if(!IsTouchOnlynN)
 					GunSightIsChoosenN = true;
@@ -400,7 +400,7 @@ namespace FootBallnN
 					GameScnreenN.instancen.GunContnrolChangenN();	
 					return false;
 			}
-			else if(!CamnRotActnN && YinUnitn>shiftnH+256f*heightWindow/533f)
+			else if(!CamnRotActnN && YinUnitn>shiftnH+256f*heightWindow/CAMERA_HEIGHT)
 			{
 				if(!GunSightMovenN())
 				GameScnreenN.instancen.UsenrCamnNRotaten((XinUnitn-XNRotnBGN)/1.5f);
@@ -467,7 +467,7 @@ namespace FootBallnN
 
 			// Tiny deflections (under 5 scaled units) and changes less than 0.08 s after the last
 			// event are ignored, which limits how often movement events are raised.
-			if(subtensen<5*heightWindow/533f || GetSystemTimen()-TimeOfChangeEventn<0.08f)return false;
+			if(subtensen<5*heightWindow/CAMERA_HEIGHT || GetSystemTimen()-TimeOfChangeEventn<0.08f)return false;
 
 			if(ZnSpeed>=0.0f)Zsign = 1.0f;
 			else Zsign = -1.0f;
@@ -544,38 +544,38 @@ namespace FootBallnN
 				{
 					// Kick height maps the touch height over the 256-unit button to 4..9.5 and is
 					// clamped to HitMinN..HitMaxnN.
-					HeghtHitnN = HitKMaxMinN*(YTNown*UnitsNnperPixeln-shiftnH)/(256f*heightWindow/533f)+HitMinN;
+					HeghtHitnN = HitKMaxMinN*(YTNown*UnitsNnperPixeln-shiftnH)/(256f*heightWindow/CAMERA_HEIGHT)+HitMinN;
 					if(HeghtHitnN<HitMinN)
 						HeghtHitnN = HitMinN;
 					if(HeghtHitnN> HitMaxnN)
 						HeghtHitnN = HitMaxnN;
 					XinUnitHitNown = XTNown*UnitsNnperPixeln-fXHitBtnCentnrN;
 					YinUnitHitNown = YTNown*UnitsNnperPixeln-shiftnH;
-					if(XinUnitHitNown<-200*heightWindow/533f)
-						XinUnitHitNown=-200*heightWindow/533f;
+					if(XinUnitHitNown<-200*heightWindow/CAMERA_HEIGHT)
+						XinUnitHitNown=-200*heightWindow/CAMERA_HEIGHT;
 					// A dead zone of szn (52 scaled units) on either side of the button centre
 					// snaps X to 0. Outside it, X is shifted toward 0 by szn, so the angle starts
 					// smoothly from straight.
-					if((XinUnitHitNown> -szn*heightWindow/533f && XinUnitHitNown<0f ) 
-					   || (XinUnitHitNown< szn*heightWindow/533f && XinUnitHitNown>0f))
+					if((XinUnitHitNown> -szn*heightWindow/CAMERA_HEIGHT && XinUnitHitNown<0f ) 
+					   || (XinUnitHitNown< szn*heightWindow/CAMERA_HEIGHT && XinUnitHitNown>0f))
 					{
 						XinUnitHitNown = 0.0f;
 					}
 					else
 					{
-						if(XinUnitHitNown>0.0f)XinUnitHitNown -=szn*heightWindow/533f; 
-						else if(XinUnitHitNown<0f)XinUnitHitNown +=szn*heightWindow/533f; 
+						if(XinUnitHitNown>0.0f)XinUnitHitNown -=szn*heightWindow/CAMERA_HEIGHT; 
+						else if(XinUnitHitNown<0f)XinUnitHitNown +=szn*heightWindow/CAMERA_HEIGHT; 
 					}
-					if(YinUnitHitNown>256f*heightWindow/533f)YinUnitHitNown=256f*heightWindow/533f;
-					else if(YinUnitHitNown<50f*heightWindow/533f)
-						YinUnitHitNown=50f*heightWindow/533f;
+					if(YinUnitHitNown>256f*heightWindow/CAMERA_HEIGHT)YinUnitHitNown=256f*heightWindow/CAMERA_HEIGHT;
+					else if(YinUnitHitNown<50f*heightWindow/CAMERA_HEIGHT)
+						YinUnitHitNown=50f*heightWindow/CAMERA_HEIGHT;
 					// Y is clamped to at least 50 scaled units, so it is always positive here and
 					// the Atan2 branch is the one used. The result is limited to ±95°.
 					if(YinUnitHitNown>0f)
 						AngleHittnN = 57.29578f*Mathf.Atan2(YinUnitHitNown,XinUnitHitNown)-90;
 					else
 					{
-						AngleHittnN = 57.29578f*Mathf.Acos(XinUnitHitNown/(128f*heightWindow/533f))-90;
+						AngleHittnN = 57.29578f*Mathf.Acos(XinUnitHitNown/(128f*heightWindow/CAMERA_HEIGHT))-90;
 					}
 					if(AngleHittnN<-180f)AngleHittnN +=360f;
 					if(AngleHittnN<-MaxAnglnN)
