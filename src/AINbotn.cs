@@ -271,5 +271,5 @@ namespace FootBallnN
             return Colletionsn.CollecionGetn(ndatan, n);
         }
 
-    }//class AInbotn
+    }//class AINbotn
 }//namespace FootBallnN

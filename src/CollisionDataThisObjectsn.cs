@@ -2,12 +2,12 @@ namespace FootBallnN
 {
     using System.Collections;
     //------------------------------------------
+    /// <summary>
+    /// Per-object collision record: sizes, the latest per-axis position, speed and bounds, plus
+    /// flags that the physics step sets and clears.
+    /// </summary>
     public class CollisionDataThisObjectsn
     {
-        /// <summary>
-        /// Per-object collision record: sizes, the latest per-axis position, speed and bounds, plus
-        /// flags that the physics step sets and clears.
-        /// </summary>
         private NphisxObjectn nphisxObjectn;
         private Npersn npersn;
         private ArrayList objctsNotClsnBefonNextFnramen;

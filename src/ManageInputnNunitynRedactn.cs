@@ -152,9 +152,8 @@ namespace FootBallnN
 			wn = Screen.width; 
 			hn = Screen.height;
 			// All layout math runs in "units": the screen is rescaled so its height is always 533
-			// units. Example: on a 1066-pixel-high screen one unit is 0.5 pixel... rather,
-			// UnitsNnperPixeln = 533/1066 = 0.5 units per pixel. A zero screen height would divide
-			// by zero here.
+			// units. Example: on a 1066-pixel-high screen UnitsNnperPixeln = 533/1066 = 0.5 units
+			// per pixel. A zero screen height would divide by zero here.
 			UnitsNnperPixeln = CAMERA_HEIGHT / hn; 
 			CAMERA_WIDTH = CAMERA_HEIGHT * wn / hn; 
 			rationWH = CAMERA_WIDTH / CAMERA_HEIGHT;
