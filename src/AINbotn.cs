@@ -163,8 +163,8 @@ namespace FootBallnN
 
         private bool ContinuenN(Npersn npersn, NphisxObjectn nphisxObjectn, float timeEventn)
         {//Continue
-            // Skips players that are busy or whose physics state at this time is 4.
-            return (npersn.CamBusynN || nphisxObjectn.GetIndexInTimen(timeEventn) == 4);
+            // Skips players that are busy or whose physics state at this time is XclsnIndexn.
+            return (npersn.CamBusynN || nphisxObjectn.GetIndexInTimen(timeEventn) == XclsnIndexn);
         }
 
         private float NDistanceNown(Npersn npersn1, Npersn npersn2)
@@ -263,16 +263,13 @@ namespace FootBallnN
 
         public Npersn GetnNpersn(int n)
         {
-            CollisionDataThisObjectsn objn1 = Colletionsn.CollecionGetn(ndatan, n);
-            Npersn npersn1 = objn1.GetNpersn();
-            return npersn1;
+            return Colletionsn.CollecionGetn(ndatan, n).GetNpersn();
         }
 
         public CollisionDataThisObjectsn GetObjnN(int n)
         {
-            CollisionDataThisObjectsn objn1 = Colletionsn.CollecionGetn(ndatan, n);
-            return objn1;
+            return Colletionsn.CollecionGetn(ndatan, n);
         }
 
-    }//class AInbotn
+    }//class AINbotn
 }//namespace FootBallnN

@@ -2,12 +2,12 @@ namespace FootBallnN
 {
     using System.Collections;
     //------------------------------------------
+    /// <summary>
+    /// Per-object collision record: sizes, the latest per-axis position, speed and bounds, plus
+    /// flags that the physics step sets and clears.
+    /// </summary>
     public class CollisionDataThisObjectsn
     {
-        /// <summary>
-        /// Per-object collision record: sizes, the latest per-axis position, speed and bounds, plus
-        /// flags that the physics step sets and clears.
-        /// </summary>
         private NphisxObjectn nphisxObjectn;
         private Npersn npersn;
         private ArrayList objctsNotClsnBefonNextFnramen;
@@ -443,7 +443,7 @@ namespace FootBallnN
             for(int a = 0; a < Colletionsn.CollecionCountn(objctsNotClsnBefonNextFnramen); a++)
             {
                 CollisionDataThisObjectsn objn = 
-                    (CollisionDataThisObjectsn)Colletionsn.CollecionGetn(
+                    Colletionsn.CollecionGetn(
                         objctsNotClsnBefonNextFnramen,
                         a);
                 // Compares references, so only the same instance matches, not an equal copy.

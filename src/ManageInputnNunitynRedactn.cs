@@ -85,13 +85,13 @@ namespace FootBallnN
 			// stops growing once the return is done.
 			timeBackn +=8*Time.deltaTime;
 			if(timeBackn<2f)	
-				((Transform)imageCentnr.rectTransform).localPosition = Vector3.Lerp(imageCentnrPositionNown, imageCentnrPosition, timeBackn);
+				imageCentnr.rectTransform.localPosition = Vector3.Lerp(imageCentnrPositionNown, imageCentnrPosition, timeBackn);
 			else
 				timeBackn = 2f;
 		}
 		public void imageCentnrPositionNowSetnN()
 		{
-			imageCentnrPositionNown = ((Transform)imageCentnr.rectTransform).localPosition;
+			imageCentnrPositionNown = imageCentnr.rectTransform.localPosition;
 			timeBackn = 0f;
 		}
 	
@@ -130,7 +130,7 @@ namespace FootBallnN
 						AngleHittnN= 0.0f;
 					}
 				}
-				((Transform)imageHittnN.rectTransform).localRotation = Quaternion.Euler(0.0f,0.0f,AngleHittnN);
+				imageHittnN.rectTransform.localRotation = Quaternion.Euler(0.0f,0.0f,AngleHittnN);
 				
 			}
 			if(!HitnNRelesenN)
@@ -152,9 +152,8 @@ namespace FootBallnN
 			wn = Screen.width; 
 			hn = Screen.height;
 			// All layout math runs in "units": the screen is rescaled so its height is always 533
-			// units. Example: on a 1066-pixel-high screen one unit is 0.5 pixel... rather,
-			// UnitsNnperPixeln = 533/1066 = 0.5 units per pixel. A zero screen height would divide
-			// by zero here.
+			// units. Example: on a 1066-pixel-high screen UnitsNnperPixeln = 533/1066 = 0.5 units
+			// per pixel. A zero screen height would divide by zero here.
 			UnitsNnperPixeln = CAMERA_HEIGHT / hn; 
 			CAMERA_WIDTH = CAMERA_HEIGHT * wn / hn; 
 			rationWH = CAMERA_WIDTH / CAMERA_HEIGHT;
@@ -179,9 +178,9 @@ namespace FootBallnN
 			// both sides and never goes negative, so narrow screens keep the original positions.
 			canvasShiftnN = ((int)CAMERA_WIDTH-800)/2;
 			if(canvasShiftnN<0)canvasShiftnN=0;
-			((Transform)imagen.rectTransform).localPosition = new Vector2(-400-canvasShiftnN, -266.5f);
-			((Transform)imageCentnr.rectTransform).localPosition = new Vector2(-272-canvasShiftnN, -138.5f);
-			imageCentnrPosition = ((Transform)imageCentnr.rectTransform).localPosition;
+			imagen.rectTransform.localPosition = new Vector2(-400-canvasShiftnN, -266.5f);
+			imageCentnr.rectTransform.localPosition = new Vector2(-272-canvasShiftnN, -138.5f);
+			imageCentnrPosition = imageCentnr.rectTransform.localPosition;
 			imageCentnrPositionNown = imageCentnrPosition ;
 			GameScnreenN.instancen.SetnNPosMenunN(new Vector3(-400-canvasShiftnN, 266.5f), new Vector3(-400-canvasShiftnN+128, 266.5f),  new
 			                                      Vector3(-400-canvasShiftnN+142, 266.5f),  new Vector3(400+canvasShiftnN-64, 266.5f),   new Vector3(-400-canvasShiftnN+128,266.5f));
@@ -189,8 +188,8 @@ namespace FootBallnN
 			// Joystick centre and its maximum throw both scale with heightWindow (128 of 533).
 			// YmanageCentnren adds the letterbox offset because it is measured from the screen
 			// bottom.
-			XmanageCentnren =128f*heightWindow/533f;
-			YmanageCentnren=shiftnH+128f*heightWindow/533f;
+			XmanageCentnren =128f*heightWindow/CAMERA_HEIGHT;
+			YmanageCentnren=shiftnH+128f*heightWindow/CAMERA_HEIGHT;
 			MaxSubtensen = XmanageCentnren;
 
 			CamnRotActnN = StaticnN.NDefaultConerCamnN;
@@ -199,9 +198,9 @@ namespace FootBallnN
 			// them against raw Input.mousePosition.
 			XlimitHitButton = (int)(fXlimitHitButton/UnitsNnperPixeln);
 			AngleHittnN =0f;
-			fXHitBtnCentnrN = CAMERA_WIDTH-200f*heightWindow/533f;
+			fXHitBtnCentnrN = CAMERA_WIDTH-200f*heightWindow/CAMERA_HEIGHT;
 			XHitBtnCentnrN = (int)(fXHitBtnCentnrN/UnitsNnperPixeln);
-			HeightHitBtnN =(int)((shiftnH+256f*heightWindow/533f)/UnitsNnperPixeln);
+			HeightHitBtnN =(int)((shiftnH+256f*heightWindow/CAMERA_HEIGHT)/UnitsNnperPixeln);
 		}
 		public void SetMyAnglenN(float anglen)
 		{
@@ -223,7 +222,7 @@ namespace FootBallnN
 
 		public void SetNPosHittBtnN(int xshiftn)
 		{
-			((Transform)imageHittnN.rectTransform).localPosition = new Vector3(400-xshiftn+canvasShiftnN,-266.5f,0);
+			imageHittnN.rectTransform.localPosition = new Vector3(400-xshiftn+canvasShiftnN,-266.5f,0);
 		}
 	
 		public void TouchInUnitn()
@@ -252,7 +251,7 @@ namespace FootBallnN
 			if(Input.GetMouseButtonDown(1))
 			{
 				XNRotnBGN = XinUnitn;
-				if(YinUnitn >shiftnH+469*heightWindow/533f && XinUnitn < 128*heightWindow/533f && StaticnN.MondenN != 2)return true;
+				if(YinUnitn >shiftnH+469*heightWindow/CAMERA_HEIGHT && XinUnitn < 128*heightWindow/CAMERA_HEIGHT && StaticnN.MondenN != 2)return true;
 			}
 			return false;
 		}
@@ -263,7 +262,7 @@ namespace FootBallnN
 			if(Input.GetMouseButtonDown(1)&&StaticnN.NDefaultConerCamnN)
 			{
 				XNRotnBGN = XinUnitn;
-				if(YinUnitn>shiftnH+469*heightWindow/533f && XinUnitn > 128*heightWindow/533f && XinUnitn< 192*heightWindow/533f && StaticnN.MondenN != 2)return true;
+				if(YinUnitn>shiftnH+469*heightWindow/CAMERA_HEIGHT && XinUnitn > 128*heightWindow/CAMERA_HEIGHT && XinUnitn< 192*heightWindow/CAMERA_HEIGHT && StaticnN.MondenN != 2)return true;
 			}
 			return false;
 		}
@@ -273,7 +272,7 @@ namespace FootBallnN
 			if(Input.GetMouseButtonDown(1))
 			{
 				XNRotnBGN = XinUnitn;
-				if(YinUnitn>shiftnH+469*heightWindow/533f && XinUnitn > 64*heightWindow/533f && XinUnitn < 256*heightWindow/533f )
+				if(YinUnitn>shiftnH+469*heightWindow/CAMERA_HEIGHT && XinUnitn > 64*heightWindow/CAMERA_HEIGHT && XinUnitn < 256*heightWindow/CAMERA_HEIGHT )
 				{
 					return true;
 				}
@@ -330,8 +329,8 @@ namespace FootBallnN
 			YinUnitNown = Input.mousePosition.y*UnitsNnperPixeln;
 			XinUnitNown2 = imageGunSightnN.transform.position.x*UnitsNnperPixeln;
 			YinUnitNown2 = imageGunSightnN.transform.position.y*UnitsNnperPixeln;
-			if(XinUnitNown<XinUnitNown2+16f*heightWindow/533f && XinUnitNown>XinUnitNown2-16f*heightWindow/533f &&
-			   YinUnitNown<YinUnitNown2+16f*heightWindow/533f && YinUnitNown>YinUnitNown2-16f*heightWindow/533f )	
+			if(XinUnitNown<XinUnitNown2+16f*heightWindow/CAMERA_HEIGHT && XinUnitNown>XinUnitNown2-16f*heightWindow/CAMERA_HEIGHT &&
+			   YinUnitNown<YinUnitNown2+16f*heightWindow/CAMERA_HEIGHT && YinUnitNown>YinUnitNown2-16f*heightWindow/CAMERA_HEIGHT )	
 			{
 				if(!IsTouchOnlynN)
 					GunSightIsChoosenN = true;
@@ -369,7 +368,7 @@ namespace FootBallnN
 		public float GetHeghtHitnN()
 		{
 			if(StaticnN.HittButtonsnN)
-				return 4.0f+GunSightAnglenYN/5f;
+				return HitMinN+GunSightAnglenYN/5f;
 			return HeghtHitnN;
 		}
 
@@ -400,7 +399,7 @@ namespace FootBallnN
 					GameScnreenN.instancen.GunContnrolChangenN();	
 					return false;
 			}
-			else if(!CamnRotActnN && YinUnitn>shiftnH+256f*heightWindow/533f)
+			else if(!CamnRotActnN && YinUnitn>shiftnH+256f*heightWindow/CAMERA_HEIGHT)
 			{
 				if(!GunSightMovenN())
 				GameScnreenN.instancen.UsenrCamnNRotaten((XinUnitn-XNRotnBGN)/1.5f);
@@ -467,7 +466,7 @@ namespace FootBallnN
 
 			// Tiny deflections (under 5 scaled units) and changes less than 0.08 s after the last
 			// event are ignored, which limits how often movement events are raised.
-			if(subtensen<5*heightWindow/533f || GetSystemTimen()-TimeOfChangeEventn<0.08f)return false;
+			if(subtensen<5*heightWindow/CAMERA_HEIGHT || GetSystemTimen()-TimeOfChangeEventn<0.08f)return false;
 
 			if(ZnSpeed>=0.0f)Zsign = 1.0f;
 			else Zsign = -1.0f;
@@ -544,45 +543,45 @@ namespace FootBallnN
 				{
 					// Kick height maps the touch height over the 256-unit button to 4..9.5 and is
 					// clamped to HitMinN..HitMaxnN.
-					HeghtHitnN = HitKMaxMinN*(YTNown*UnitsNnperPixeln-shiftnH)/(256f*heightWindow/533f)+4f;
+					HeghtHitnN = HitKMaxMinN*(YTNown*UnitsNnperPixeln-shiftnH)/(256f*heightWindow/CAMERA_HEIGHT)+HitMinN;
 					if(HeghtHitnN<HitMinN)
 						HeghtHitnN = HitMinN;
 					if(HeghtHitnN> HitMaxnN)
 						HeghtHitnN = HitMaxnN;
 					XinUnitHitNown = XTNown*UnitsNnperPixeln-fXHitBtnCentnrN;
 					YinUnitHitNown = YTNown*UnitsNnperPixeln-shiftnH;
-					if(XinUnitHitNown<-200*heightWindow/533f)
-						XinUnitHitNown=-200*heightWindow/533f;
+					if(XinUnitHitNown<-200*heightWindow/CAMERA_HEIGHT)
+						XinUnitHitNown=-200*heightWindow/CAMERA_HEIGHT;
 					// A dead zone of szn (52 scaled units) on either side of the button centre
 					// snaps X to 0. Outside it, X is shifted toward 0 by szn, so the angle starts
 					// smoothly from straight.
-					if((XinUnitHitNown> -szn*heightWindow/533f && XinUnitHitNown<0f ) 
-					   || (XinUnitHitNown< szn*heightWindow/533f && XinUnitHitNown>0f))
+					if((XinUnitHitNown> -szn*heightWindow/CAMERA_HEIGHT && XinUnitHitNown<0f ) 
+					   || (XinUnitHitNown< szn*heightWindow/CAMERA_HEIGHT && XinUnitHitNown>0f))
 					{
 						XinUnitHitNown = 0.0f;
 					}
 					else
 					{
-						if(XinUnitHitNown>0.0f)XinUnitHitNown -=szn*heightWindow/533f; 
-						else if(XinUnitHitNown<0f)XinUnitHitNown +=szn*heightWindow/533f; 
+						if(XinUnitHitNown>0.0f)XinUnitHitNown -=szn*heightWindow/CAMERA_HEIGHT; 
+						else if(XinUnitHitNown<0f)XinUnitHitNown +=szn*heightWindow/CAMERA_HEIGHT; 
 					}
-					if(YinUnitHitNown>256f*heightWindow/533f)YinUnitHitNown=256f*heightWindow/533f;
-					else if(YinUnitHitNown<50f*heightWindow/533f)
-						YinUnitHitNown=50f*heightWindow/533f;
+					if(YinUnitHitNown>256f*heightWindow/CAMERA_HEIGHT)YinUnitHitNown=256f*heightWindow/CAMERA_HEIGHT;
+					else if(YinUnitHitNown<50f*heightWindow/CAMERA_HEIGHT)
+						YinUnitHitNown=50f*heightWindow/CAMERA_HEIGHT;
 					// Y is clamped to at least 50 scaled units, so it is always positive here and
 					// the Atan2 branch is the one used. The result is limited to ±95°.
 					if(YinUnitHitNown>0f)
 						AngleHittnN = 57.29578f*Mathf.Atan2(YinUnitHitNown,XinUnitHitNown)-90;
 					else
 					{
-						AngleHittnN = 57.29578f*Mathf.Acos(XinUnitHitNown/(128f*heightWindow/533f))-90;
+						AngleHittnN = 57.29578f*Mathf.Acos(XinUnitHitNown/(128f*heightWindow/CAMERA_HEIGHT))-90;
 					}
 					if(AngleHittnN<-180f)AngleHittnN +=360f;
 					if(AngleHittnN<-MaxAnglnN)
 						AngleHittnN = -MaxAnglnN;
 					else if(AngleHittnN>MaxAnglnN)
 						AngleHittnN = MaxAnglnN;
-					((Transform)imageHittnN.rectTransform).localRotation = Quaternion.Euler(0.0f,0.0f,AngleHittnN);
+					imageHittnN.rectTransform.localRotation = Quaternion.Euler(0.0f,0.0f,AngleHittnN);
 					GunSightMoveHitnN();
 					HittButonSetCNn();	
 					return TouchIsHittnN;
@@ -612,7 +611,7 @@ namespace FootBallnN
 			if(Mathf.Abs(GunNPosXnN)>1)
 				GunNPosXnN = Mathf.Sign(AngleHittnN);
 			XinUnitHitNown =  CAMERA_WIDTH/2f-GunNPosXnN*widthWindow/2f;
-			YinUnitHitNown = CAMERA_HEIGHT/2f+(HeghtHitnN-4f)/HitKMaxMinN*heightWindow/2f;
+			YinUnitHitNown = CAMERA_HEIGHT/2f+(HeghtHitnN-HitMinN)/HitKMaxMinN*heightWindow/2f;
 			imageGunSightnN.transform.position = new Vector3(XinUnitHitNown/UnitsNnperPixeln,YinUnitHitNown/UnitsNnperPixeln,0);
 			return GunSightIsChoosenN;
 		}

@@ -374,11 +374,11 @@ namespace FootBallnN
 
 		private float belaten2;
 
-		private long convenrt_msn = (long)10000;
+		private long convenrt_msn = 10000;
 
-		private long subtntactn = (long)636684000000000000;
+		private long subtntactn = 636684000000000000;
 
-		private long fsubtnractn = (long)636686100000000000;
+		private long fsubtnractn = 636686100000000000;
 
 		private Vector3[] TextNPosesn = new Vector3[8];
 
@@ -724,19 +724,19 @@ namespace FootBallnN
 				imageNPanelHittBtnsnN2.rectTransform.localPosition = imageHittnN.rectTransform.localPosition;
 				if (StaticnN.NDefaultConerCamnN)
 				{
-					ActivateGameObjectnN(((Component)imageNPanelHittBtnsnN).gameObject);
-					CancelActivnN(((Component)imageNPanelHittBtnsnN2).gameObject);
+					ActivateGameObjectnN(imageNPanelHittBtnsnN.gameObject);
+					CancelActivnN(imageNPanelHittBtnsnN2.gameObject);
 				}
 				else
 				{
-					ActivateGameObjectnN(((Component)imageNPanelHittBtnsnN2).gameObject);
-					CancelActivnN(((Component)imageNPanelHittBtnsnN).gameObject);
+					ActivateGameObjectnN(imageNPanelHittBtnsnN2.gameObject);
+					CancelActivnN(imageNPanelHittBtnsnN.gameObject);
 				}
 				CancelActivnN(UnderHittButtonN);
-				CancelActivnN(((Component)imageHittnN).gameObject);
+				CancelActivnN(imageHittnN.gameObject);
 				return;
 			}
-			ActivateGameObjectnN(((Component)imageHittnN).gameObject);
+			ActivateGameObjectnN(imageHittnN.gameObject);
 			if (!StaticnN.NDefaultConerCamnN)
 			{
 				ActivateGameObjectnN(ImageGunNRowBtnN);
@@ -750,8 +750,8 @@ namespace FootBallnN
 			manageInputn.SetNPosHittBtnN(200);
 			UnderHittButtonN.GetComponent<Image>().rectTransform.localPosition = imageHittnN.rectTransform.localPosition;
 			ActivateGameObjectnN(UnderHittButtonN);
-			CancelActivnN(((Component)imageNPanelHittBtnsnN).gameObject);
-			CancelActivnN(((Component)imageNPanelHittBtnsnN2).gameObject);
+			CancelActivnN(imageNPanelHittBtnsnN.gameObject);
+			CancelActivnN(imageNPanelHittBtnsnN2.gameObject);
 		}
 
 		public void ButtonsOffnN(Color cn)
@@ -844,7 +844,7 @@ namespace FootBallnN
 				taskn = new TasknN();
 				NumGameNown = -1;
 				CancelActivnN(NPanelTablonN);
-				ActivateGameObjectnN(((Component)imageCentnr2).gameObject);
+				ActivateGameObjectnN(imageCentnr2.gameObject);
 			}
 			TextMathNamen.text = StaticnN.MatchNamenN(NumGameNown);
 			if (StaticnN.MondenN != 2)
@@ -1150,7 +1150,7 @@ namespace FootBallnN
 			{
 				if (TaskNumn < 11)
 				{
-					ActivateGameObjectnN(((Component)HandBgnN).gameObject);
+					ActivateGameObjectnN(HandBgnN.gameObject);
 				}
 				else
 				{
@@ -1243,7 +1243,7 @@ namespace FootBallnN
 			sconrenN1 = 0;
 			sconrenN2 = 0;
 			MainCamActivnN = false;
-			ActivateGameObjectnN(((Component)TextMathNamen).gameObject);
+			ActivateGameObjectnN(TextMathNamen.gameObject);
 			SetBeginNPosn();
 			YouWinN = false;
 			BtnIsTouchnN = false;
@@ -1310,7 +1310,7 @@ namespace FootBallnN
 			}
 			if (!OnLineNn)
 			{
-				CancelActivnN(((Component)ZagnruzTextnN).gameObject);
+				CancelActivnN(ZagnruzTextnN.gameObject);
 			}
 			if (StaticnN.MondenN == -1 || StaticnN.MondenN == 0)
 			{
@@ -1350,8 +1350,8 @@ namespace FootBallnN
 				{
 					if (!MyNameIsSetnN)
 					{
-						((Graphic)TextNamesn[i]).color = Color.yellow;
-						((Component)TextNamesn[i]).transform.localScale = new Vector2(2.05f, 2.05f);
+						TextNamesn[i].color = Color.yellow;
+						TextNamesn[i].transform.localScale = new Vector2(2.05f, 2.05f);
 						TextNamesn[i].text = StaticnN.YounN;
 					}
 				}
@@ -1360,7 +1360,7 @@ namespace FootBallnN
 					TextNamesn[i].text = StaticnN.GetGoogleNamesn(i);
 					if (!MyNameIsSetnN)
 					{
-						((Component)TextNamesn[i]).transform.localScale = new Vector2(1f, 1f);
+						TextNamesn[i].transform.localScale = new Vector2(1f, 1f);
 					}
 				}
 			}
@@ -1371,7 +1371,7 @@ namespace FootBallnN
 		{
 			for (int i = 0; i < 8; i++)
 			{
-				((Component)TextNamesn[i]).transform.localScale = new Vector2(0.75f, 0.75f);
+				TextNamesn[i].transform.localScale = new Vector2(0.75f, 0.75f);
 			}
 		}
 
@@ -1386,15 +1386,12 @@ namespace FootBallnN
 		{
 			NamenPersInNProjectn = "BallAllBootsnMAIN";
 			xbgn += 5f;
-			GameObject gameObject = Resources.Load(NamenPersInNProjectn) as GameObject;
-			Vector3 position = new Vector3(xbgn, 0.17f, -6.5f);
-			UnityEngine.Object.Instantiate(gameObject, position, Quaternion.identity);
+			UnityEngine.Object.Instantiate(Resources.Load(NamenPersInNProjectn) as GameObject, new Vector3(xbgn, 0.17f, -6.5f), Quaternion.identity);
 		}
 
 		private void instantiaten2()
 		{
-			Vector3 position = new Vector3(xbgn, 0.17f, -6.5f);
-			UnityEngine.Object.Instantiate(gamenrn2, position, Quaternion.identity);
+			UnityEngine.Object.Instantiate(gamenrn2, new Vector3(xbgn, 0.17f, -6.5f), Quaternion.identity);
 		}
 
 		private void MainInstantiatenN()
@@ -1442,9 +1439,9 @@ namespace FootBallnN
 
 		private void Start()
 		{
-			CancelActivnN(((Component)HandBgnN).gameObject);
-			CancelActivnN(((Component)TextSuchFingenrN).gameObject);
-			CancelActivnN(((Component)TextSecondBefonNPenaltyn).gameObject);
+			CancelActivnN(HandBgnN.gameObject);
+			CancelActivnN(TextSuchFingenrN.gameObject);
+			CancelActivnN(TextSecondBefonNPenaltyn.gameObject);
 			CancelActivnN(PanelLosenN);
 			CancelActivnN(PanelWinN);
 			CancelActivnN(PanelZoomnN);
@@ -1471,7 +1468,7 @@ namespace FootBallnN
 			{
 				ActivateGameObjectnN(ExitButtonN);
 				CancelActivnN(NPanelInfoMathnN);
-				CancelActivnN(((Component)imageHittnN).gameObject);
+				CancelActivnN(imageHittnN.gameObject);
 				CancelActivnN(UnderHittButtonN);
 				ActivateGameObjectnN(NPanelInfoNPenaltyn);
 				NotContnrolnN = true;
@@ -1563,10 +1560,10 @@ namespace FootBallnN
 
 		private float GetnSpeedn()
 		{
-			IndexNown = 2;
+			IndexNown = Xmoven;
 			UsenrContnrolIsChangen = manageInputn.UsenrChangeContnroln();
-			XnSpeedUin = 1.5f * manageInputn.GetXnSpeed();
-			ZnSpeedUin = 1.5f * manageInputn.GetZnSpeed();
+			XnSpeedUin = KnspeednN * manageInputn.GetXnSpeed();
+			ZnSpeedUin = KnspeednN * manageInputn.GetZnSpeed();
 			if (XnSpeedUin != 0f || ZnSpeedUin != 0f)
 			{
 				// Only a non-zero stick value is remembered here, so the aim used by the main
@@ -1603,7 +1600,7 @@ namespace FootBallnN
 
 		public void SetTextnNPosn(Vector3 TextNPosn, int n)
 		{
-			((Component)TextNamesn[n]).transform.position = TextNPosn;
+			TextNamesn[n].transform.position = TextNPosn;
 		}
 
 		public bool CamMainOnN()
@@ -1751,7 +1748,7 @@ namespace FootBallnN
 					{
 						if (priviosTouchn)
 						{
-							IndexNown = 3;
+							IndexNown = Xstonp;
 							XnSpeedUin = 0f;
 							ZnSpeedUin = 0f;
 							manageInputn.Stonp();
@@ -1796,7 +1793,7 @@ namespace FootBallnN
 					{
 						if (AftenrCollision && !UsenrContnrolIsChangen)
 						{
-							IndexNown = 3;
+							IndexNown = Xstonp;
 							XnSpeedUin = 0f;
 							ZnSpeedUin = 0f;
 							manageInputn.Stonp();
@@ -1863,7 +1860,7 @@ namespace FootBallnN
 						GunContnrolChangenN();
 					}
 				}
-				IndexNown = 3;
+				IndexNown = Xstonp;
 				XnSpeedUin = 0f;
 				ZnSpeedUin = 0f;
 				NowTouchn = false;
@@ -2090,8 +2087,7 @@ namespace FootBallnN
 		{
 			messagen();
 			executenPacksnN.SendN(13, _updateMessage, timeEventn, Xnspeed, Ynspeed, Znspeed, 0f, 0f, 0f, anglen, indexn, hitn, numNpersn, HeightHitnN, HitAngelnN, GoalnN: false, HitBacknN, CamBusynN, -5);
-			byte[] updateMessage = _updateMessage.ToArray();
-			GnpgsnN.instancen.SendToSenrvenInGamenN(updateMessage);
+			GnpgsnN.instancen.SendToSenrvenInGamenN(_updateMessage.ToArray());
 			TimeAfteUsenrSendBGN = GetSystemTimen();
 			UsenrMsgHasSend = false;
 		}
@@ -2266,8 +2262,7 @@ namespace FootBallnN
 		{
 			messagen();
 			executenPacksnN.SendN(13, _updateMessage, 2f, 2f, 2f, 2f, 0f, 0f, 0f, 2f, 2, hitn, 2, 2f, 2f, GoalnN: false, HitBacknN: false, CamBusynN: false, -5);
-			byte[] updateMessage = _updateMessage.ToArray();
-			GnpgsnN.instancen.SendToSenrvenInGamenN(updateMessage);
+			GnpgsnN.instancen.SendToSenrvenInGamenN(_updateMessage.ToArray());
 		}
 
 		public int GetTaskNumn()
@@ -2345,13 +2340,13 @@ namespace FootBallnN
 				else
 				{
 					ActivateGameObjectnN(OkButtonBgnN);
-					ActivateGameObjectnN(((Component)TextSuchFingenrN).gameObject);
+					ActivateGameObjectnN(TextSuchFingenrN.gameObject);
 				}
 			}
 			else
 			{
 				CancelActivnN(OkButtonBgnN);
-				CancelActivnN(((Component)TextSuchFingenrN).gameObject);
+				CancelActivnN(TextSuchFingenrN.gameObject);
 				TextInfoTasknN.text = string.Empty;
 				TimeTextSetnN = 0f;
 				TimeTasknN = GetSystemTimen() + 0.02f;
@@ -2363,11 +2358,11 @@ namespace FootBallnN
 				}
 				if (TaskNumn == 1)
 				{
-					CancelActivnN(((Component)imageCentnr2).gameObject);
+					CancelActivnN(imageCentnr2.gameObject);
 					TimeTasknN = GetSystemTimen() + 0.02f;
 					if (!StaticnN.NewSanN)
 					{
-						ActivateGameObjectnN(((Component)imageHittnN).gameObject);
+						ActivateGameObjectnN(imageHittnN.gameObject);
 						ActivateGameObjectnN(UnderHittButtonN);
 					}
 					taskn.TaskExcecutenN(ain, TimeTasknN, 0f, 9.85f, 0f, 11f);
@@ -2439,7 +2434,7 @@ namespace FootBallnN
 					}
 					HandBgnN.rectTransform.localPosition = taskn.GetHandBgnNPosn(imageHittnN.rectTransform.localPosition.x, imagen.rectTransform.localPosition.y + 128f, 0f, 25f, 0f, 53f);
 					HandBgnN.rectTransform.localRotation = Quaternion.Euler(0f, 0f, 0f);
-					CancelActivnN(((Component)imageGunSightnN2).gameObject);
+					CancelActivnN(imageGunSightnN2.gameObject);
 				}
 				else if (TaskNumn == 6)
 				{
@@ -2537,7 +2532,7 @@ namespace FootBallnN
 				}
 				TaskNumn++;
 				TextTaskEndN();
-				CancelActivnN(((Component)HandBgnN).gameObject);
+				CancelActivnN(HandBgnN.gameObject);
 				taskn.SetTaskNumn(TaskNumn);
 			}
 		}
@@ -2753,7 +2748,7 @@ namespace FootBallnN
 				MyNpersn.SetCamenraAnglenNextn(BGN: true);
 			}
 			MainCamActivnN = NRotateOnN;
-			((Behaviour)imageGunSightnN).enabled = !MainCamActivnN;
+			imageGunSightnN.enabled = !MainCamActivnN;
 		}
 
 		public void ManageCamnNRotaten(float anglen)
@@ -2862,8 +2857,7 @@ namespace FootBallnN
 			{
 				messagen();
 				executenPacksnN.SendNPINGNfnromclientn(_updateMessage);
-				byte[] updateMessage = _updateMessage.ToArray();
-				GnpgsnN.instancen.sendToSenrvenNpingn(updateMessage);
+				GnpgsnN.instancen.sendToSenrvenNpingn(_updateMessage.ToArray());
 			}
 			TimeFoNPingn = 0f;
 		}
@@ -2879,8 +2873,7 @@ namespace FootBallnN
 			{
 				executenPacksnN.SendGameOnSenrvenIsBeginNBackToClientnN(_updateMessage);
 			}
-			byte[] result = _updateMessage.ToArray();
-			return result;
+			return _updateMessage.ToArray();
 		}
 
 		public void SendSimultaneouslyToAllnN()
@@ -2936,8 +2929,7 @@ namespace FootBallnN
 			{
 				// Bytes 0..3 hold the marker and bytes 8..11 the packet type passed to
 				// ExecutenPacksnN.
-				int num = BitConverter.ToInt32(ndatan, 0);
-				if (num == checkn)
+				if (BitConverter.ToInt32(ndatan, 0) == checkn)
 				{
 					executenPacksnN.GetnN(BitConverter.ToInt32(ndatan, 8), ndatan);
 					lock (instancen)
@@ -2945,7 +2937,7 @@ namespace FootBallnN
 						TimeAfteUsenrSend = GetSystemTimen() - executenPacksnN.GetTimeEventn();
 						// A packet echoing this player's own move within 0.2 seconds of its event
 						// time counts as delivered.
-						if (TimeAfteUsenrSend < 0.2f && executenPacksnN.GetnumNpersn() == ItMyn)
+						if (TimeAfteUsenrSend < LimitUsenrTimenN && executenPacksnN.GetnumNpersn() == ItMyn)
 						{
 							UsenrMsgHasSend = true;
 						}
@@ -2958,8 +2950,7 @@ namespace FootBallnN
 		{
 			if (ndatan != null)
 			{
-				int num = BitConverter.ToInt32(ndatan, 0);
-				if (num == checkn)
+				if (BitConverter.ToInt32(ndatan, 0) == checkn)
 				{
 					// Bytes 16..19 of a ping request carry the number returned in the host's
 					// reply.
@@ -3037,8 +3028,7 @@ namespace FootBallnN
 				{
 					messagen();
 					executenPacksnN.SendN(14, _updateMessage, TimeEventn + belaten1, Xnspeed, Ynspeed, Znspeed, Xbegin, Ybegin, Zbegin, Angeln, indexn, hitNown, numNpersn, HeightHitnN, HitAngelnN, GoalnN, HitBacknN, CamBusynN, WhoKickGoalnNumn);
-					byte[] updateMessage = _updateMessage.ToArray();
-					GnpgsnN.instancen.sendtoall_in_gamen(updateMessage);
+					GnpgsnN.instancen.sendtoall_in_gamen(_updateMessage.ToArray());
 				}
 			}
 		}
@@ -3275,13 +3265,13 @@ namespace FootBallnN
 				{
 					WaitOnlineGameSecondsnN = 875f;
 					TimeShownNPanelNamesn = Time.time;
-					CancelActivnN(((Component)TextMathNamen).gameObject);
+					CancelActivnN(TextMathNamen.gameObject);
 					CancelnNRotn();
 					CancelActivnN(NPanelInfoMathnN);
 					CamMain.transform.localPosition = new Vector3(0f, -2f, -2f);
 					MyNpersn.SetCamenraAnglenNextn(BGN: true);
 					CancelActivnN(CamMain);
-					CancelActivnN(((Component)ZagnruzTextnN).gameObject);
+					CancelActivnN(ZagnruzTextnN.gameObject);
 					ZagnruzkanIsnNDonen = true;
 					NewCamenran();
 					CamnNDistancen(StaticnN.ZoomScalenN);
@@ -3299,7 +3289,7 @@ namespace FootBallnN
 				{
 					if (GetSystemTimen() - TimeWaitnN > 0.5f + 3f)
 					{
-						CancelActivnN(((Component)TextSecondBefonNPenaltyn).gameObject);
+						CancelActivnN(TextSecondBefonNPenaltyn.gameObject);
 						MathIsBeginN = true;
 					}
 					else
@@ -3307,7 +3297,7 @@ namespace FootBallnN
 						ActivateGameObjectnN(NPanelContnrolnN);
 						TextSecondBefonNPenaltyn.text = "GO";
 					}
-					TimeCalcnN(3);
+					TimeCalcnN(MaxWaitGameBgnN);
 					if (StaticnN.MondenN != -1)
 					{
 						SconreTextnN = string.Empty + sconrenN1 + " : " + sconrenN2;
@@ -3329,7 +3319,7 @@ namespace FootBallnN
 				TimeTextnN = string.Empty;
 				// With 1.2 seconds elapsed, 4 - 1.2 truncates to 2 on the countdown.
 				TimeTextnN += (int)(4f - GetSystemTimen() + TimeWaitnN);
-				ActivateGameObjectnN(((Component)TextSecondBefonNPenaltyn).gameObject);
+				ActivateGameObjectnN(TextSecondBefonNPenaltyn.gameObject);
 				TextSecondBefonNPenaltyn.text = TimeTextnN;
 			}
 			else if (sconrenN1 == 0 && sconrenN2 == 0)
@@ -3383,7 +3373,7 @@ namespace FootBallnN
 			{
 				if (!ZagnruzkanIsnNDonen)
 				{
-					CancelActivnN(((Component)TextMathNamen).gameObject);
+					CancelActivnN(TextMathNamen.gameObject);
 					NRotateOnN = false;
 					CancelnNRotn();
 					MyNpersn.SetCamenraAnglenNextn(BGN: true);
@@ -3396,7 +3386,7 @@ namespace FootBallnN
 				{
 					if (GetSystemTimen() - TimeWaitnN > 3.5f)
 					{
-						CancelActivnN(((Component)TextSecondBefonNPenaltyn).gameObject);
+						CancelActivnN(TextSecondBefonNPenaltyn.gameObject);
 						MathIsBeginN = true;
 					}
 					else
@@ -3405,7 +3395,7 @@ namespace FootBallnN
 						NPenaltyGameBgnN = true;
 						TextSecondBefonNPenaltyn.text = "GO";
 					}
-					TimeCalcnN(3);
+					TimeCalcnN(MaxWaitGameBgnN);
 					SconreTextnN = string.Empty + sconrenN1 + " : " + sconrenN2;
 					SconrenN.text = SconreTextnN;
 					if (TimeNown <= 0f)
@@ -3417,7 +3407,7 @@ namespace FootBallnN
 				}
 				TimeTextnN = string.Empty;
 				TimeTextnN += (int)(4f - GetSystemTimen() + TimeWaitnN);
-				ActivateGameObjectnN(((Component)TextSecondBefonNPenaltyn).gameObject);
+				ActivateGameObjectnN(TextSecondBefonNPenaltyn.gameObject);
 				TextSecondBefonNPenaltyn.text = TimeTextnN;
 			}
 			else if (sconrenN1 == 0)
@@ -3434,7 +3424,7 @@ namespace FootBallnN
 		{
 			if (TimenAcitvnN && !ZagnruzkanIsnNDonen)
 			{
-				CancelActivnN(((Component)TextMathNamen).gameObject);
+				CancelActivnN(TextMathNamen.gameObject);
 				NRotateOnN = false;
 				CancelnNRotn();
 				ActivateGameObjectnN(NPanelContnrolnN);
